@@ -273,6 +273,7 @@ public class UI_Controller : MonoBehaviour {
 		Loading.SetActive(true);
 		bg.volume = 0.4f;
 		AudioManager.instance.PlayOneShotClip(AudioManager.instance.GoodLuck);
+		SceneManager.LoadScene("Game");
 	}
   
 
