@@ -3,6 +3,7 @@ using UnityEngine;
 public class Mover : MonoBehaviour
 {
     public float speed;
+    public int damage = 10;
     private Rigidbody rb;
 
     void Start()
@@ -17,6 +18,14 @@ public class Mover : MonoBehaviour
         if (other.CompareTag("Bonus") || other.CompareTag("ProtectPower") || other.CompareTag("Player") || other.tag == gameObject.tag || other.CompareTag("Triple") || other.CompareTag("LaserPower"))
         {
             return;
+        }
+        EnemyHealtbar enemy = other.GetComponent<EnemyHealtbar>();
+        if (enemy != null)
+        {
+            enemy.DamageEnemy(damage, other.gameObject);
+            // A pooled bolt goes back to the pool; a rocket is removed.
+            if (CompareTag("PlayerBolt")) gameObject.SetActive(false);
+            else Destroy(gameObject);
         }
     }
 }

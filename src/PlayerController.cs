@@ -166,6 +166,7 @@ public class PlayerController : MonoBehaviour
         {
             AudioManager.instance.PlayOneShotClip(AudioManager.instance.Health);
             GetComponent<Healthbar>().Health.value = 100;
+            PlayerPrefs.SetInt("CurrentHealth", 100);
 
         }
         if (other.CompareTag("SpiralBullat"))
