@@ -30,7 +30,8 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by scripts; Unity logs them and keeps running.</summary>
         public static readonly List<string> Errors = new List<string>();
 
-        public static void RegisterScene(string name, Action build) => scenes[name] = (scenes.Count, build);
+        public static void RegisterScene(string name, Action build) =>
+            scenes[name] = (scenes.TryGetValue(name, out var s) ? s.index : scenes.Count, build);
         internal static bool HasScene(string name) => scenes.ContainsKey(name);
         internal static void RequestScene(string name) => pendingScene = name;
 

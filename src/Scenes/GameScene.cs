@@ -96,7 +96,9 @@ public static class GameScene
     static GameObject Background(int i)
     {
         var bg = Obj("Background" + i, null, null, false).At(180, -60, -40);
-        bg.AddComponent<ScrollMap>().tilesizez = 10;
+        var map = bg.AddComponent<ScrollMap>();
+        map.scrollspeed = 1;
+        map.tilesizez = 10;
         bg.AddComponent<Renderer>();
         bg.AddComponent<ShortingMesh>().MySortingLayer = "Background";
         var tile = Obj("Tile", bg.transform);

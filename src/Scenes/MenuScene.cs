@@ -53,9 +53,6 @@ public static class MenuScene
         // The level map.
         var levelScreen = Obj("LevelScreen", canvas, null, false);
         ui.Level_Screen = levelScreen;
-        var scroll = Obj("LevelScroll", levelScreen.transform).AddComponent<Scrollbar>();
-        ui.ScrollMap = scroll;
-        levelScreen.AddComponent<ScorllLevel>().SM = scroll;
         var levels = Obj("Levels", levelScreen.transform);
         var map = levels.AddComponent<LevelManager>();
         map.LockedLevel = Art("locked");
@@ -65,6 +62,10 @@ public static class MenuScene
             Txt("Number", level.transform);
             Img("Glow", level.transform).gameObject.AddComponent<RotationSpin>().spinSpeed = 90;
         }
+        // The scroll starts after LevelManager has read the current level.
+        var scroll = Obj("LevelScroll", levelScreen.transform).AddComponent<Scrollbar>();
+        ui.ScrollMap = scroll;
+        scroll.gameObject.AddComponent<ScorllLevel>().SM = scroll;
 
         // The mission screen: child 4 is the play button.
         var playScreen = Obj("PlayScreen", canvas, null, false);
