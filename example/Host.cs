@@ -17,6 +17,7 @@ public static class Host
         SceneKit.RegisterScenes();
         Engine.Reset();
         Engine.LoadFirstScene("Menu");
+        Engine.Frame();
     }
 
     /// <summary>Runs one step and returns what it prints.</summary>
@@ -75,7 +76,7 @@ public static class Host
         foreach (var t in active.Select(g => g.GetComponent<Text>()).Where(t => t != null && t.enabled))
             s.Append("  ").Append(t.name).Append(": ").Append(t.text).Append('\n');
         var panels = active.Where(g => g.transform.parent != null && (g.transform.parent.name == "Canvas" || g.transform.parent.name == "MainScreenUI")
-            && g.transform.childCount > 0);
+            && g.GetComponent<Text>() == null && g.GetComponent<Slider>() == null);
         s.Append("  panels: ").Append(string.Join(", ", panels.Select(g => g.name))).Append('\n');
         return s.ToString();
     }

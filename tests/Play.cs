@@ -19,7 +19,6 @@ public abstract class Play : IDisposable
         Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", prefs);
         Environment.SetEnvironmentVariable("RANDOM_SEED", "7");
         Host.Start();
-        Engine.Frame();
     }
 
     public void Dispose() => File.Delete(prefs);
@@ -29,7 +28,6 @@ public abstract class Play : IDisposable
     {
         PlayerPrefs.Save();
         Host.Start();
-        Engine.Frame();
     }
 
     /// <summary>Runs the steps and returns what they printed.</summary>

@@ -37,7 +37,7 @@ public static class GameScene
         gc.Destroy_Base = Txt("BaseDestroyed", gc.BASE.transform);
         gc.restarttext = Txt("RestartText", canvas);
         gc.gameovertext = Txt("GameOverText", canvas);
-        gc.levellll = Obj("LevelLabel", canvas);
+        gc.levellll = Txt("LevelLabel", canvas).gameObject;
         gc.GameOverscreen = Obj("GameOver", canvas);
         gc.GameOverTextFinal = Txt("FinalScore", gc.GameOverscreen.transform);
         gc.levelcomplete = Obj("LevelComplete", canvas);
@@ -45,7 +45,7 @@ public static class GameScene
         gc.Alert = Obj("Alert", canvas, null, false);
         gc.Alert1 = Obj("Alert1", canvas, null, false);
         gc.Alert2 = Obj("Alert2", canvas, null, false);
-        Obj("Pause", canvas).AddComponent<Pause>().Ps = Obj("PausePanel", canvas, null, false);
+        Obj("Pause").AddComponent<Pause>().Ps = Obj("PausePanel", canvas, null, false);
         gc.spawnValues = new Vector3(0, 54, 75);
         gc.Ship = new GameObject[0];
         gc.stones = new GameObject[0];

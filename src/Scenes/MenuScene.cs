@@ -27,7 +27,7 @@ public static class MenuScene
         var prefabs = Obj("Prefabs", null, null, false).transform;
         var canvas = Obj("Canvas").transform;
         var home = Obj("Home", canvas).transform;
-        var ui = Obj("UI_Controller", canvas).AddComponent<UI_Controller>();
+        var ui = Obj("UI_Controller").AddComponent<UI_Controller>();
         ui.bg = ddol.Dbg.GetComponent<AudioSource>();
         ui.sc = ddol.Dsg.GetComponent<AudioSource>();
 
@@ -107,7 +107,7 @@ public static class MenuScene
         ui.r1 = right[0]; ui.r2 = right[1]; ui.r3 = right[2]; ui.r4 = right[3];
         ui.L_Backup_Text = Txt("LeftPrice", shop, "0"); ui.R_Backup_Text = Txt("RightPrice", shop, "0");
         ui.L_NotNuts = Obj("LeftNoNuts", shop, null, false); ui.R_NotNuts = Obj("RightNoNuts", shop, null, false);
-        var shops = Obj("Shops", canvas);
+        var shops = Obj("Shops");
         var aircraft = shops.AddComponent<Aircraft>();
         aircraft.Charge_Button = Btn("BuyShip", shop);
         aircraft.Air_image = ui.backup2.GetComponent<Image>();
@@ -128,7 +128,7 @@ public static class MenuScene
         Obj("IAP").AddComponent<IAPManager>();
 
         // The flying icons.
-        ui.Parent_anim = Obj("AnimLayer", canvas).transform;
+        ui.Parent_anim = Obj("AnimLayer", home).transform;
         var icon = Img("FlyIcon", prefabs).gameObject;
         icon.AddComponent<Shopanimation>();
         ui.AnimPrefab = icon;
@@ -160,7 +160,7 @@ public static class MenuScene
         wheel.TurnButton = Btn("TurnButton", wheel.transform);
 
         // Menu motion.
-        var anim = Obj("MenuAnimation", canvas).AddComponent<All_Animation>();
+        var anim = Obj("MenuAnimation").AddComponent<All_Animation>();
         anim.Player_Ship = new[] { ui.backup1, ui.backup2, ui.backup3 };
         anim.Side = Obj("SideLeft", home);
         anim.Side1 = Obj("SideRight", home);
@@ -171,7 +171,7 @@ public static class MenuScene
         clouds.Left_Cloud = Obj("LeftCloud", clouds.transform);
         clouds.Right_Cloud = Obj("RightCloud", clouds.transform);
         clouds.Ship = Obj("IntroShip", clouds.transform).At(0, 0, -20);
-        var cloud = Obj("DriftCloud", canvas).AddComponent<Cloudrepet>();
+        var cloud = Obj("DriftCloud", home).AddComponent<Cloudrepet>();
         cloud.Initial = new Vector3(-400, 300, 0);
         cloud.target = new Vector3(400, 300, 0);
         cloud.time = 6;
