@@ -185,7 +185,7 @@ namespace UnityEngine
     }
     public class LineRenderer : Renderer
     {
-        Vector3[] positions = new Vector3[0];
+        Vector3[] positions = new Vector3[2];
         public float startWidth, endWidth;
         public int positionCount { get => positions.Length; set => Array.Resize(ref positions, value); }
         public void SetPosition(int index, Vector3 p) => positions[index] = p;

@@ -227,6 +227,7 @@ public class GameTests : Play
         Restart();
         var gc = StartLevel(1);
         var tank = Spawn(gc.hazards[19], 160, 0);
+        var pickup = Spawn(Template("ProtectPowerPickup"), 150, 40);
         Vector3 camera = Obj("BGCamera").transform.position, map = Obj("Background0").transform.position;
         Do("wait 7");
         Assert.True(Obj("BGCamera").transform.position.z > camera.z + 10);
@@ -237,6 +238,7 @@ public class GameTests : Play
         Assert.True(Count("LeftEscort1Bolt(Clone)") > 0);
         Assert.True(Count("EnemyBullet(Clone)") + Count("BossBullet(Clone)") > 0);
         Assert.NotEqual(Quaternion.identity, tank.transform.GetChild(0).rotation);
+        Assert.Equal(-20, pickup.GetComponent<Rigidbody>().velocity.z, 3);
         Assert.Equal(new Vector3(0, 0, 150), ObjectPooler.SharedInstance.pooledObjects[0].GetComponent<Rigidbody>().velocity);
         var explosion = Object.Instantiate(gc.TankExp);
         Do("wait 2.1");
@@ -258,6 +260,9 @@ public class GameTests : Play
         Do("wait 0.1");
         Assert.Equal("Score:1000", Text("Score"));
         Assert.True(Shown("Boss"));
+        var stone = Engine.ActiveObjects().First(g => g.name.StartsWith("Stone")).GetComponent<Rigidbody>();
+        Assert.NotEqual(Vector3.zero, stone.angularVelocity);
+        Assert.Equal(-10, stone.velocity.z, 3);
         gc.LevelComplete();
         Assert.Equal(1, Pref("SavedLevel"));
         Assert.Equal("star3", Get<Image>("LevelCompleted").sprite.name);

@@ -172,4 +172,32 @@ public class RuleTests : Play
         Assert.Equal(1, Time.timeScale);
         Assert.False(Shown("PausePanel"));
     }
+
+    [Fact]
+    public void StockPickupsAddOneAndTheShieldPickupHides()
+    {
+        StartLevel(1);
+        var shield = Spawn(Template("ProtectPowerPickup"), 180, -88);
+        Spawn(Template("BullatPowerPickup"), 180, -88);
+        Spawn(Template("RocketPickup"), 180, -88);
+        Spawn(Template("SpiralBullatPickup"), 180, -88);
+        Do("wait 0.1");
+        Assert.Equal(new[] { 3, 3, 3, 1 }, new[] { "Protection_Power", "BullatPower", "RocketPower", "SpiralBullat" }.Select(Pref));
+        Assert.False(shield.activeSelf);
+        Assert.False(PlayerController.Inst.Spiralbool);
+    }
+
+    [Fact]
+    public void TheShipLevelPicksTheBoltAndHowManyFire()
+    {
+        PlayerPrefs.SetInt("PurchasedShip1", 3);
+        Restart();
+        StartLevel(1);
+        PlayerController.Inst.next_fire = 1e9f;
+        Do("wait 1");
+        PlayerController.Inst.next_fire = 0;
+        Do("wait 0.02");
+        Assert.Equal("Bolt4", ObjectPooler.SharedInstance.itemsToPool[0].objectToPool.name);
+        Assert.Equal(3, Count("Bolt4(Clone)"));
+    }
 }
