@@ -214,6 +214,8 @@ public static class GameScene
     static GameObject Escort(string name, float x1, float x2)
     {
         var e = Obj(name, prefabs).At(x1, 54, -88);
+        e.AddComponent<Rigidbody>();
+        e.AddComponent<BackupShow>().Speed = 10;
         var sway = e.AddComponent<Backupship_movement>();
         sway.pos1 = new Vector3(x1, 54, -88);
         sway.pos2 = new Vector3(x2, 54, -88);
