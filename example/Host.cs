@@ -50,7 +50,7 @@ public static class Host
     static void Call(string target, string arg)
     {
         string[] tm = target.Split('.');
-        var mb = Engine.ActiveObjects().SelectMany(g => g.GetComponentsInChildren<MonoBehaviour>().Where(c => c.gameObject == g))
+        var mb = Engine.ActiveObjects().SelectMany(g => g.GetComponents<MonoBehaviour>())
             .FirstOrDefault(c => c.GetType().Name == tm[0] && c.isActiveAndEnabled)
             ?? throw new ArgumentException("no active " + tm[0]);
         var method = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)

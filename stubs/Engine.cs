@@ -114,9 +114,10 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Every object in the loaded scenes, in hierarchy order, and only the active ones.</summary>
+        /// <summary>Every object in the loaded scenes, in hierarchy order.</summary>
         public static IEnumerable<GameObject> AllObjects() => roots.ToList().SelectMany(r => r.transform.Self()).Select(t => t.gameObject);
 
+        /// <summary>The objects active in the hierarchy, in hierarchy order.</summary>
         public static List<GameObject> ActiveObjects()
         {
             var list = new List<GameObject>();
@@ -276,7 +277,7 @@ namespace UnityEngine
             if (c is MonoBehaviour mb) { mb.StopAllCoroutines(); mb.invokes.Clear(); enabledCalled.Remove(mb); }
         }
 
-        // ---- physics: velocities and trigger overlaps ----
+        // ---- physics: velocities and trigger overlaps; colliders under one root act as one body ----
         static void Physics()
         {
             var active = ActiveObjects();

@@ -74,7 +74,7 @@ namespace UnityEngine
 
         public bool CompareTag(string t) => tag == t;
         public T GetComponent<T>() => (T)(object)components.FirstOrDefault(c => c is T && !c.destroyed);
-        public T[] GetComponentsInChildren<T>() => transform.Self().SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
+        public T[] GetComponents<T>() => components.OfType<T>().Where(c => !((Component)(object)c).destroyed).ToArray();
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {

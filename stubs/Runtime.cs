@@ -78,7 +78,6 @@ namespace UnityEngine
             if (lines.Count >= 5000) lines.RemoveRange(0, 1000);
             lines.Add(message?.ToString());
         }
-        public static void Clear() => lines.Clear();
         public static void LogWarning(object message) => Log(message);
         public static void LogError(object message) => Log(message);
     }
