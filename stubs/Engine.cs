@@ -75,10 +75,12 @@ namespace UnityEngine
             Time.deltaTime = frameDelta;
             RunStarts();
             foreach (var mb in Running()) Send(mb, "Update");
-            foreach (var mb in Running()) RunInvokes(mb);
-            foreach (var mb in Running().ToList())
+            foreach (var mb in Running())
+            {
+                RunInvokes(mb);
                 foreach (var c in mb.coroutines.ToList())
                     if (!c.done && c.lastFrame != frameCount && Ready(c)) Advance(mb, c);
+            }
             foreach (var d in pendingDestroy.Where(d => d.at <= Time.time).ToList())
             {
                 pendingDestroy.Remove(d);
@@ -136,29 +138,25 @@ namespace UnityEngine
 
         static void Send(MonoBehaviour mb, string method)
         {
-            if (mb.destroyed || !mb.isActiveAndEnabled) return;
-            if (method != "Update" && method != "FixedUpdate") { mb.Message(method); return; }
-            if (!mb.started) return;
-            mb.Message(method);
+            if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) mb.Message(method);
         }
 
-        static MethodInfo Find(Type t, string name)
+        /// <summary>Calls a script's message method, if it has one (a trigger message takes the other Collider), with its lookup cached by type.</summary>
+        internal static void Call(MonoBehaviour mb, string method, params object[] args)
         {
-            if (!methods.TryGetValue((t, name), out var m))
-                methods[(t, name)] = m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return m;
+            var key = (mb.GetType(), method);
+            if (!methods.TryGetValue(key, out var m))
+                methods[key] = m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                    args.Length == 0 ? Type.EmptyTypes : new[] { typeof(Collider) }, null);
+            if (m == null) return;
+            try { m.Invoke(mb, args); }
+            catch (TargetInvocationException e) { Report(mb, method, e.InnerException); }
         }
 
         static void SendTrigger(GameObject g, string method, Collider other)
         {
             foreach (var mb in g.components.OfType<MonoBehaviour>().ToList())
-            {
-                if (mb.destroyed || !mb.isActiveAndEnabled || !g.activeInHierarchy || other.destroyed) continue;
-                var m = Find(mb.GetType(), method);
-                if (m == null) continue;
-                try { m.Invoke(mb, new object[] { other }); }
-                catch (TargetInvocationException e) { Report(mb, method, e.InnerException); }
-            }
+                if (!mb.destroyed && mb.isActiveAndEnabled && g.activeInHierarchy && !other.destroyed) Call(mb, method, other);
         }
 
         static void RunInvokes(MonoBehaviour mb)
@@ -284,7 +282,7 @@ namespace UnityEngine
             foreach (var rb in active.SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
                 if (!rb.destroyed && !rb.isKinematic) rb.transform.position += rb.velocity * Time.deltaTime;
             var cols = active.SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed).ToList();
-            var boxes = cols.Select(c => (c, min: c.Min(), max: c.Max(), root: c.transform.root)).ToList();
+            var boxes = cols.Select(c => { var (min, max) = c.Bounds(); return (c, min, max, root: c.transform.root); }).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)

@@ -6,7 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -131,13 +130,7 @@ namespace UnityEngine
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal readonly List<(string method, float next, float rate)> invokes = new List<(string, float, float)>();
 
-        internal void Message(string method)
-        {
-            MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            if (m == null) return;
-            try { m.Invoke(this, null); }
-            catch (TargetInvocationException e) { Engine.Report(this, method, e.InnerException); }
-        }
+        internal void Message(string method) => Engine.Call(this, method);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {

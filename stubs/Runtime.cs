@@ -169,9 +169,12 @@ namespace UnityEngine
     {
         public bool enabled = true, isTrigger = true;
         public Vector3 center, size = Vector3.one;
-        Vector3 Half => new Vector3(Math.Abs(size.x * transform.lossyScale.x), Math.Abs(size.y * transform.lossyScale.y), Math.Abs(size.z * transform.lossyScale.z)) / 2;
-        internal Vector3 Min() => transform.position + center - Half;
-        internal Vector3 Max() => transform.position + center + Half;
+        internal (Vector3 min, Vector3 max) Bounds()
+        {
+            Vector3 s = transform.lossyScale, c = transform.position + center;
+            Vector3 half = new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)) / 2;
+            return (c - half, c + half);
+        }
     }
     public class BoxCollider : Collider { }
     public class BoxCollider2D : Behaviour { public Vector2 size; }
