@@ -165,8 +165,7 @@ public class GameTests : Play
     public void G9_BossTakesBoltAndLaserDamageAndItsDeathCompletesTheLevel()
     {
         var gc = StartLevel(1);
-        PlayerController.Inst.next_fire = 1e9f;
-        Do("wait 1");
+        HoldFire();
         var boss = Spawn(gc.Boss[0], 180, -50);
         var health = boss.GetComponent<BossHealthBar>();
         Spawn(Template("LaserPowerPickup"), 180, -88);

@@ -47,6 +47,13 @@ public abstract class Play : IDisposable
     protected static GameObject Ship => PlayerController.Inst.gameObject;
     protected static AudioClip[] Played => DDOL.Inst.GetComponent<AudioSource>().played.ToArray();
 
+    /// <summary>Stops the ship's fire and lets the bolts in flight leave the play area.</summary>
+    protected static void HoldFire()
+    {
+        PlayerController.Inst.next_fire = 1e9f;
+        Do("wait 1");
+    }
+
     /// <summary>From the menu into level n of the Game scene.</summary>
     protected static GameControllerFinal StartLevel(int n)
     {

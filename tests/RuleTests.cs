@@ -98,8 +98,7 @@ public class RuleTests : Play
     public void RocketsAreRemovedWhenTheyHitAnEnemy()
     {
         var gc = StartLevel(1);
-        PlayerController.Inst.next_fire = 1e9f;
-        Do("wait 1");
+        HoldFire();
         var enemy = Spawn(gc.hazards[0], 180, -40);
         enemy.GetComponent<EnemyHealtbar>().CurrentHealth = 1000;
         Do("call PlayerController.RocketPowerBtn", "wait 0.5");
@@ -193,8 +192,7 @@ public class RuleTests : Play
         PlayerPrefs.SetInt("PurchasedShip1", 3);
         Restart();
         StartLevel(1);
-        PlayerController.Inst.next_fire = 1e9f;
-        Do("wait 1");
+        HoldFire();
         PlayerController.Inst.next_fire = 0;
         Do("wait 0.02");
         Assert.Equal("Bolt4", ObjectPooler.SharedInstance.itemsToPool[0].objectToPool.name);
