@@ -69,15 +69,18 @@ public static class GameScene
 
         var pickups = Pickups();
         var bullet = Shot("EnemyBullet", "EnemyBolt");
-        bullet.AddComponent<Enemy_Bullet>().speed = 40;
-        bullet.GetComponent<Enemy_Bullet>().damage = 10;
-        bullet.GetComponent<Enemy_Bullet>().exp = Explosion("BulletHit");
+        var straight = bullet.AddComponent<Enemy_Bullet>();
+        straight.speed = 40;
+        straight.damage = 10;
+        straight.exp = Explosion("BulletHit");
         var aim = Shot("AimBullet", "EnemyBolt");
-        aim.AddComponent<Aim>().speed = 30;
-        aim.GetComponent<Aim>().damage = 5;
+        var aimed = aim.AddComponent<Aim>();
+        aimed.speed = 30;
+        aimed.damage = 5;
         var bossBullet = Shot("BossBullet", "EnemyBolt", -40);
-        bossBullet.AddComponent<BossBullet>().Damage = 20;
-        bossBullet.GetComponent<BossBullet>().exp = Explosion("BossBulletHit");
+        var bossShot = bossBullet.AddComponent<BossBullet>();
+        bossShot.Damage = 20;
+        bossShot.exp = Explosion("BossBulletHit");
 
         var hazards = new GameObject[35];
         for (int i = 0; i < 35; i++)
