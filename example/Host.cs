@@ -7,8 +7,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The host's part of the player: registers the project's scenes, loads Menu, and carries out steps
-/// as a player's input would.
+/// The host's part of the player: registers the project's scenes, loads the first scene (Menu, or the
+/// one the START_SCENE setting names) and carries out steps as a player's input would.
 /// </summary>
 public static class Host
 {
@@ -16,7 +16,7 @@ public static class Host
     {
         SceneKit.RegisterScenes();
         Engine.Reset();
-        Engine.LoadFirstScene("Menu");
+        Engine.LoadFirstScene(Environment.GetEnvironmentVariable("START_SCENE") ?? "Menu");
         Engine.Frame();
     }
 
@@ -68,7 +68,8 @@ public static class Host
         return type == typeof(GameObject) ? g : g.GetType().GetMethod("GetComponent").MakeGenericMethod(type).Invoke(g, null);
     }
 
-    /// <summary>The screen: the active scene, each active Text by its object's name, and the active panels.</summary>
+    /// <summary>The screen: the active scene, each active Text by its object's name, the active panels, the active
+    /// buttons (those not interactable marked "(off)") and what is in play: the ship and the run-time objects.</summary>
     public static string Show()
     {
         var s = new StringBuilder("scene " + Engine.ActiveScene + "\n");
@@ -76,8 +77,14 @@ public static class Host
         foreach (var t in active.Select(g => g.GetComponent<Text>()).Where(t => t != null && t.enabled))
             s.Append("  ").Append(t.name).Append(": ").Append(t.text).Append('\n');
         var panels = active.Where(g => g.transform.parent != null && (g.transform.parent.name == "Canvas" || g.transform.parent.name == "MainScreenUI")
-            && g.GetComponent<Text>() == null && g.GetComponent<Slider>() == null);
+            && g.GetComponent<Text>() == null && g.GetComponent<Slider>() == null && g.GetComponent<Button>() == null);
         s.Append("  panels: ").Append(string.Join(", ", panels.Select(g => g.name))).Append('\n');
+        var buttons = active.Select(g => g.GetComponent<Button>()).Where(b => b != null);
+        s.Append("  buttons: ").Append(string.Join(", ", buttons.Select(b => b.interactable ? b.name : b.name + " (off)"))).Append('\n');
+        var ship = active.FirstOrDefault(g => g.CompareTag("Player"));
+        var clones = active.Where(g => g.name.EndsWith("(Clone)")).GroupBy(g => g.name).Select(c => c.Key + " x" + c.Count());
+        string at = ship == null ? "" : FormattableString.Invariant($"ship {ship.name} at x {ship.transform.position.x:0.#} z {ship.transform.position.z:0.#}; ");
+        s.Append("  in play: ").Append(at).Append(string.Join(", ", clones)).Append('\n');
         return s.ToString();
     }
 }
