@@ -40,12 +40,20 @@ public static class GameScene
         gc.levellll = Txt("LevelLabel", canvas).gameObject;
         gc.GameOverscreen = Obj("GameOver", canvas);
         gc.GameOverTextFinal = Txt("FinalScore", gc.GameOverscreen.transform);
+        Btn("Restart", gc.GameOverscreen.transform, gc.RestartGame);
+        Btn("GameOverHome", gc.GameOverscreen.transform, gc.OnHome);
         gc.levelcomplete = Obj("LevelComplete", canvas);
         gc.GameCompleteText = new[] { "RewardNuts", "RewardCoins", "RewardSettings" }.Select(n => Txt(n, gc.levelcomplete.transform)).ToArray();
+        Btn("Next", gc.levelcomplete.transform, gc.NextLevel);
+        Btn("CompleteHome", gc.levelcomplete.transform, gc.OnHome);
         gc.Alert = Obj("Alert", canvas, null, false);
         gc.Alert1 = Obj("Alert1", canvas, null, false);
         gc.Alert2 = Obj("Alert2", canvas, null, false);
-        Obj("Pause").AddComponent<Pause>().Ps = Obj("PausePanel", canvas, null, false);
+        var pause = Obj("Pause").AddComponent<Pause>();
+        pause.Ps = Obj("PausePanel", canvas, null, false);
+        Btn("PauseButton", canvas, pause.OnPause);
+        Btn("Resume", pause.Ps.transform, pause.OnResume);
+        Btn("Home", pause.Ps.transform, pause.OnHome);
         gc.spawnValues = new Vector3(0, 54, 75);
         gc.Ship = new GameObject[0];
         gc.stones = new GameObject[0];
@@ -151,6 +159,13 @@ public static class GameScene
         var spiral = Bar("SpiralTimer"); var snak = Bar("SnakTimer"); var rocketBar = Bar("RocketTimer");
         Text shieldText = Txt("ShieldStock", powers), magnetText = Txt("MagnetStock", powers), bulletText = Txt("BulletStock", powers),
             spiralText = Txt("SpiralStock", powers), snakText = Txt("SnakStock", powers), rocketText = Txt("RocketStock", powers);
+        // The buttons call the ship in play, whichever of the five it is.
+        Btn("ShieldButton", powers, () => PlayerController.Inst.Power());
+        Btn("MagnetButton", powers, () => PlayerController.Inst.Magnate());
+        Btn("BulletButton", powers, () => PlayerController.Inst.BullatPowerBtn());
+        Btn("SpiralButton", powers, () => PlayerController.Inst.SpiralPowerBtn());
+        Btn("SnakButton", powers, () => PlayerController.Inst.SnakPowerBtn());
+        Btn("RocketButton", powers, () => PlayerController.Inst.RocketPowerBtn());
         var bolts = Enumerable.Range(1, 4).Select(i => Bolt("Bolt" + i, "PlayerBolt", 150)).ToArray();
         var powerBolts = Enumerable.Range(0, 4).Select(i => Bolt("PowerBolt" + i, "PlayerBolt", 150)).ToArray();
         foreach (var b in powerBolts) { var p = b.AddComponent<BullatPower>(); p.TagName = "Player"; p.speed = 150; }

@@ -1,11 +1,13 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 using static SceneKit;
 
 /// <summary>
 /// The Menu scene as Unity loads it: the persistent DDOL sound object, the wallet and shop screens, the
-/// level map, the mission screen, gifts, settings and the menu's animated parts.
+/// level map, the mission screen, gifts, settings and the menu's animated parts. Each button gets the call
+/// its scene file would hand it; those that UI_Controller.OnEnable wires get none here.
 /// </summary>
 public static class MenuScene
 {
@@ -41,8 +43,11 @@ public static class MenuScene
         ui.LBS = LeftSprites.Select(s => Img(s, home, s, false)).ToArray();
         ui.RBS = RightSprites.Select(s => Img(s, home, s, false)).ToArray();
         ui.PS = ShipSprites.Select(s => Img(s, home, s, false)).ToArray();
-        var play = Btn("Play", home);
+        var play = Btn("Play", home, ui.Play_Btn);
         ui.Exit_Dialog = Obj("ExitDialog", canvas, null, false);
+        Btn("Exit", home, () => ui.Exit_Dialog.SetActive(true));
+        Btn("ExitYes", ui.Exit_Dialog.transform, () => ui.EXit(1));
+        Btn("ExitNo", ui.Exit_Dialog.transform, () => ui.EXit(0));
         ui.Info = Obj("Info", canvas, null, false);
         ui.Loading = Obj("Loading", canvas, null, false);
         ui.NotEnoughcoin = Obj("NotEnoughCoin", canvas, null, false);
@@ -58,7 +63,8 @@ public static class MenuScene
         map.LockedLevel = Art("locked");
         for (int i = 1; i <= 20; i++)
         {
-            var level = Btn("Level" + i, levels.transform);
+            int n = i;
+            var level = Btn("Level" + i, levels.transform, () => ui.OpenLevel(n));
             Txt("Number", level.transform);
             Img("Glow", level.transform).gameObject.AddComponent<RotationSpin>().spinSpeed = 90;
         }
@@ -66,6 +72,7 @@ public static class MenuScene
         var scroll = Obj("LevelScroll", levelScreen.transform).AddComponent<Scrollbar>();
         ui.ScrollMap = scroll;
         scroll.gameObject.AddComponent<ScorllLevel>().SM = scroll;
+        Btn("LevelClose", levelScreen.transform, () => ui.CloasePannel(levelScreen));
 
         // The mission screen: child 4 is the play button.
         var playScreen = Obj("PlayScreen", canvas, null, false);
@@ -83,19 +90,22 @@ public static class MenuScene
         var balances = Obj("Balances", p).transform;
         ui.SI = Txt("InfoSettings", balances); ui.NI = Txt("InfoNuts", balances);
         ui.FI = Txt("InfoFuel", balances); ui.CI = Txt("InfoCoins", balances);
-        Btn("PlayButton", p);
-        ui.ShopBtn = Btn("ShopButton", p).gameObject;
-        Btn("BackButton", p);
+        for (int i = 1; i <= 4; i++) { int n = i; Btn("Info" + i, balances, () => ui.On_info(n)); }
+        Btn("PlayButton", p, ui.OnPlay);
+        ui.ShopBtn = Btn("ShopButton", p, ui.On_Shop).gameObject;
+        Btn("BackButton", p, () => ui.CloseLevel(playScreen));
         playScreen.AddComponent<PlayScreen>().Mission = Txt("Mission", p);
         playScreen.AddComponent<Playing_screen_Ani>().Akhu = Enumerable.Range(0, 8).Select(i => p.GetChild(i).gameObject).ToArray();
 
         // The coin shop, the ship shop and the backup shops.
         var shop = Obj("ShopPanel", canvas, null, false).transform;
         ui.ShopPannle = shop.gameObject;
+        Btn("Shop", home, () => ui.OpenPannel(ui.ShopPannle));
+        Btn("ShopClose", shop, () => ui.CloasePannel(ui.ShopPannle));
         ui.S_S = new[] { 500, 1000, 5000 }.Select(n => Btn("BuySettings" + n, shop)).ToArray();
         ui.Shop_N = new[] { 500, 1000, 2000 }.Select(n => Btn("BuyNuts" + n, shop)).ToArray();
         ui.Fuel_F = new[] { 2000, 10000, 20000 }.Select(n => Btn("BuyFuel" + n, shop)).ToArray();
-        ui.PP_P = new Button[0];
+        ui.PP_P = new[] { "BuyShield", "BuyRocket", "BuyBullet" }.Select((n, i) => Btn(n, shop, () => ui.PP_Shop(i + 1))).ToArray();
         ui.ShopNuts = Txt("ShopNuts", shop); ui.Shopsettings = Txt("ShopSettings", shop); ui.ShopLife = Txt("ShopFuel", shop);
         var ships = Enumerable.Range(0, 5).Select(i => Btn("Ship" + (i + 1), shop, ShipSprites[i])).ToArray();
         ui.b1 = ships[0]; ui.b2 = ships[1]; ui.b3 = ships[2]; ui.b4 = ships[3]; ui.b5 = ships[4];
@@ -109,23 +119,29 @@ public static class MenuScene
         ui.L_NotNuts = Obj("LeftNoNuts", shop, null, false); ui.R_NotNuts = Obj("RightNoNuts", shop, null, false);
         var shops = Obj("Shops");
         var aircraft = shops.AddComponent<Aircraft>();
-        aircraft.Charge_Button = Btn("BuyShip", shop);
+        aircraft.Charge_Button = Btn("BuyShip", shop, aircraft.OnClkPurcahse);
         aircraft.Air_image = ui.backup2.GetComponent<Image>();
         var leftShop = shops.AddComponent<LeftShop>();
-        leftShop.Charge_Button = Btn("BuyLeft", shop);
+        leftShop.Charge_Button = Btn("BuyLeft", shop, leftShop.OnClkPurcahse);
         leftShop.Air_image = ui.backup1.GetComponent<Image>();
         var rightShop = shops.AddComponent<RightShop>();
-        rightShop.Charge_Button = Btn("BuyRight", shop);
+        rightShop.Charge_Button = Btn("BuyRight", shop, rightShop.OnClkPurcahse);
         rightShop.Air_image = ui.backup3.GetComponent<Image>();
 
         // The fuel screen and the in-app store.
         ui.IFFF = Obj("InstScreen", canvas, null, false);
         ui.Inst_Shop = new[] { 100, 1000, 2000 }.Select(n => Btn("InstFuel" + n, ui.IFFF.transform)).ToArray();
         ui.IFF = Txt("InstFuel", ui.IFFF.transform);
+        Btn("InstBack", ui.IFFF.transform, ui.On_HomePlay);
         ui.IAP_N = Obj("IAPShop", canvas, null, false);
-        ui.TS = Txt("StoreSettings", ui.IAP_N.transform); ui.TN = Txt("StoreNuts", ui.IAP_N.transform);
-        ui.TF = Txt("StoreFuel", ui.IAP_N.transform); ui.TC = Txt("StoreCoins", ui.IAP_N.transform);
-        Obj("IAP").AddComponent<IAPManager>();
+        var store = ui.IAP_N.transform;
+        ui.TS = Txt("StoreSettings", store); ui.TN = Txt("StoreNuts", store);
+        ui.TF = Txt("StoreFuel", store); ui.TC = Txt("StoreCoins", store);
+        Btn("Store", home, () => ui.OpenPannel(ui.IAP_N));
+        Btn("StoreClose", store, () => ui.CloasePannel(ui.IAP_N));
+        var iap = Obj("IAP").AddComponent<IAPManager>();
+        foreach (var buy in typeof(IAPManager).GetMethods().Where(m => m.Name.StartsWith("Buy_")))
+            Btn(buy.Name, store, (UnityAction)buy.CreateDelegate(typeof(UnityAction), iap));
 
         // The flying icons.
         ui.Parent_anim = Obj("AnimLayer", home).transform;
@@ -141,21 +157,28 @@ public static class MenuScene
         ui.RandomGift = new[] { "GiftNuts", "GiftFuel", "GiftSettings" }.Select(n => Obj(n, gift.transform, null, false)).ToArray();
         var timer = Obj("DailyGift", home).AddComponent<RewardTimer>();
         timer.txt_timer = Txt("GiftTimer", home);
-        timer.RewardButton = Btn("GiftButton", home).gameObject;
+        timer.RewardButton = Btn("GiftButton", home, () => timer.GetReward(240)).gameObject;
         timer.GiftPannel = gift;
+        Btn("Claim", gift.transform, timer.claim);
         var timer1 = Obj("DailyGift1", home).AddComponent<RewardTimer1>();
         timer1.txt_timer = Txt("GiftTimer1", home);
-        timer1.RewardButton = Btn("GiftButton1", home).gameObject;
+        timer1.RewardButton = Btn("GiftButton1", home, () => timer1.GetReward(1440)).gameObject;
         timer1.GiftPannel = Obj("GiftPanel1", canvas, null, false);
+        Btn("Claim1", timer1.GiftPannel.transform, timer1.claim);
 
         // Settings.
-        var music = Obj("MusicToggle", home).AddComponent<BgAudio>();
+        var music = Btn("MusicToggle", home).gameObject.AddComponent<BgAudio>();
+        music.GetComponent<Button>().onClick.AddListener(music.ToggleSound);
         music.audioOnIcon = Obj("MusicOn", music.transform);
         music.audioOffIcon = Obj("MusicOff", music.transform, null, false);
-        var sound = Obj("SoundToggle", home).AddComponent<scaudio>();
+        var sound = Btn("SoundToggle", home).gameObject.AddComponent<scaudio>();
+        sound.GetComponent<Button>().onClick.AddListener(sound.ToggleSound);
         sound.SoundOnIcon = Obj("SoundOn", sound.transform);
         sound.SoundOffIcon = Obj("SoundOff", sound.transform, null, false);
-        Obj("Rate", home).AddComponent<rateus>();
+        var rate = Btn("Rate", home).gameObject.AddComponent<rateus>();
+        rate.GetComponent<Button>().onClick.AddListener(rate.GoRate);
+        Btn("Share", home, rate.GoShare);
+        Btn("More", home, rate.MoreUs);
         var wheel = Obj("FortuneWheel", home).AddComponent<FortuneWheelManager>();
         wheel.TurnButton = Btn("TurnButton", wheel.transform);
 

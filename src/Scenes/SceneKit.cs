@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 /// <summary>
@@ -63,6 +64,14 @@ public static class SceneKit
         g.AddComponent<Image>();
         if (icon != null) Img("Icon", g.transform, icon);
         return g.AddComponent<Button>();
+    }
+
+    /// <summary>A button with the persistent call that the scene file hands it.</summary>
+    public static Button Btn(string name, Transform parent, UnityAction click)
+    {
+        var b = Btn(name, parent);
+        b.onClick.AddListener(click);
+        return b;
     }
 
     public static Sprite Art(string name) => new Sprite(name);
