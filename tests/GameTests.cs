@@ -96,13 +96,16 @@ public class GameTests : Play
         Assert.True(Shown("GameOver"));
         Assert.Equal("Menu", DDOL.Inst.Dbg.GetComponent<AudioSource>().clip.name);
         Assert.Contains(Played, c => c.name == "Mission_Faild");
+        Do("click Restart", "wait 0.1");
+        Assert.Equal("Menu", Engine.ActiveScene);
+        Assert.True(Shown("LevelScreen"));
     }
 
     [Fact]
     public void G6_PowerUpsAndTheirButtonsSpendStocksAndRunTheirTimers()
     {
         StartLevel(1);
-        Do("call PlayerController.Power", "call PlayerController.BullatPowerBtn", "wait 0.3");
+        Do("click ShieldButton", "click BulletButton", "wait 0.3");
         Assert.Equal(new[] { 1, 1 }, new[] { "Protection_Power", "BullatPower" }.Select(Pref));
         Assert.True(Shown("Protect(Clone)"));
         Assert.True(Count("PowerBolt0(Clone)") > 0);
@@ -118,7 +121,7 @@ public class GameTests : Play
         Assert.True(Shown("Laser") && Shown("LaserCube"));
         Assert.Equal(1, Pref("Magnet_power"));
         Assert.False(PlayerController.Inst.Magnet);
-        Do("call PlayerController.Magnate", "call PlayerController.RocketPowerBtn", "wait 0.1");
+        Do("click MagnetButton", "click RocketButton", "wait 0.1");
         Assert.True(PlayerController.Inst.Magnet);
         Assert.Equal(1, Pref("RocketPower"));
         Assert.Equal(11, Count("Rocket(Clone)"));
@@ -126,7 +129,7 @@ public class GameTests : Play
         Assert.False(Shown("Laser"));
 
         PlayerPrefs.SetInt("Snak", 1);
-        Do("call PlayerController.SnakPowerBtn", "wait 0.5");
+        Do("click SnakButton", "wait 0.5");
         Assert.True(Count("PowerBolt2(Clone)") > 0);
     }
 
@@ -196,7 +199,7 @@ public class GameTests : Play
         Assert.True(Ship.transform.position.z > z + 20);
         Assert.Equal(new[] { 1040, 150, 1000 }, new[] { "Coin", "Nuts", "Setting" }.Select(Pref));
         Assert.Equal(new[] { "50", "500", "500" }, new[] { "RewardNuts", "RewardCoins", "RewardSettings" }.Select(Text));
-        Do("call GameControllerFinal.NextLevel", "wait 0.1");
+        Do("click Next", "wait 0.1");
         Assert.Equal("Menu", Engine.ActiveScene);
         Assert.True(Shown("LevelScreen"));
     }
@@ -211,10 +214,12 @@ public class GameTests : Play
         float t = gc.timecounter;
         Do("wait 1");
         Assert.Equal(t, gc.timecounter);
-        Do("call Pause.OnResume", "wait 1");
+        Do("click Resume", "wait 1");
         Assert.False(Shown("PausePanel"));
         Assert.True(gc.timecounter > t);
-        Do("key Escape", "call Pause.OnHome", "wait 0.1");
+        Do("click PauseButton");
+        Assert.Equal(0, Time.timeScale);
+        Do("click Home", "wait 0.1");
         Assert.Equal("Menu", Engine.ActiveScene);
         Assert.Equal(1, Time.timeScale);
     }
@@ -249,24 +254,21 @@ public class GameTests : Play
     [Fact]
     public void L1_OlderMainSceneSpawnsWavesScoresAndEnds()
     {
-        UnityEngine.SceneManagement.SceneManager.LoadScene("Main");
-        Do("wait 2");
-        Assert.Contains(Engine.ActiveObjects(), g => g.name.StartsWith("Hazard"));
-        Do("wait 35");
-        Assert.Contains(Engine.ActiveObjects(), g => g.name.StartsWith("Stone"));
-        var gc = Active<GameController>();
-        gc.AddScore(1000);
-        Do("wait 0.1");
+        System.Environment.SetEnvironmentVariable("START_SCENE", "Main");
+        Restart();
+        Assert.Contains("in play: ship Player at x 0 z -10; Hazard", Do("wait 2", "show"));
+        Assert.Contains("Stone", Do("wait 35", "show"));
+        Do("call GameController.AddScore 1000");
         Assert.Equal("Score:1000", Text("Score"));
         Assert.True(Shown("Boss"));
         var stone = Engine.ActiveObjects().First(g => g.name.StartsWith("Stone")).GetComponent<Rigidbody>();
         Assert.NotEqual(Vector3.zero, stone.angularVelocity);
         Assert.Equal(-10, stone.velocity.z, 3);
-        gc.LevelComplete();
+        Do("call GameController.LevelComplete");
         Assert.Equal(1, Pref("SavedLevel"));
         Assert.Equal("star3", Get<Image>("LevelCompleted").sprite.name);
         Assert.Equal(0.1f, Time.timeScale);
-        gc.GameOver();
+        Do("call GameController.GameOver");
         Assert.Equal("GameOver!! Your Score: 1000", Text("GameOverText"));
         Assert.Equal(0, Time.timeScale);
     }

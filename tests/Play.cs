@@ -18,6 +18,7 @@ public abstract class Play : IDisposable
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", prefs);
         Environment.SetEnvironmentVariable("RANDOM_SEED", "7");
+        Environment.SetEnvironmentVariable("START_SCENE", null);
         Host.Start();
     }
 

@@ -10,9 +10,9 @@ public class RuleTests : Play
     public void CoinShopsAllowTheExactPriceAndWriteNothingOneCoinShort()
     {
         PlayerPrefs.SetInt("Coin", 1999);
-        Do("call UI_Controller.OpenPannel ShopPanel", "click BuyFuel2000");
+        Do("click Shop", "click BuyFuel2000");
         PlayerPrefs.SetInt("Coin", 999);
-        Do("call UI_Controller.PP_Shop 1");
+        Do("click BuyShield");
         Assert.Equal(new[] { 999, 1000, 0 }, new[] { "Coin", "Life", "Protection_Power" }.Select(Pref));
         Assert.True(Shown("NotEnoughCoinShop"));
 
@@ -20,20 +20,21 @@ public class RuleTests : Play
         Do("call UI_Controller.On_Shop", "click InstFuel100");
         Assert.Equal(new[] { 0, 1100 }, new[] { "Coin", "Life" }.Select(Pref));
         PlayerPrefs.SetInt("Coin", 1000);
-        Do("click BuyNuts1000", "call UI_Controller.PP_Shop 2");
+        Do("click BuyNuts1000", "click BuyRocket");
         Assert.Equal(new[] { 0, 250, 0 }, new[] { "Coin", "Nuts", "RocketPower" }.Select(Pref));
     }
 
     [Fact]
     public void StoreCreditsEachCurrencyOnlyWhenApproved()
     {
+        Do("click Store");
         foreach (var (buy, key, amount) in new[] { ("Buy_5000_Gears", "Setting", 5000), ("Buy_500_Fuels", "Life", 500), ("Buy_1000_Nuts", "Nuts", 1000) })
         {
             int before = Pref(key);
-            Do("call IAPManager." + buy);
+            Do("click " + buy);
             Assert.Equal(before, Pref(key));
             UnityEngine.Purchasing.UnityPurchasing.ApproveNextPurchaseInTest();
-            Do("call IAPManager." + buy);
+            Do("click " + buy);
             Assert.Equal(before + amount, Pref(key));
         }
     }
