@@ -36,7 +36,6 @@ public abstract class Play : IDisposable
 
     protected static GameObject Obj(string name) => Engine.AllObjects().First(g => g.name == name);
     protected static T Get<T>(string name) => Obj(name).GetComponent<T>();
-    protected static T Active<T>() => Engine.ActiveObjects().Select(g => g.GetComponent<T>()).First(c => c != null);
     protected static int Pref(string key) => PlayerPrefs.GetInt(key);
     protected static int Count(string name) => Engine.ActiveObjects().Count(g => g.name == name);
     protected static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
