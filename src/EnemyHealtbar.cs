@@ -35,8 +35,9 @@ public class EnemyHealtbar : MonoBehaviour
     /// </summary>
     public float DamageEnemy(int Damage, GameObject g)
     {
-        // A hit at exactly zero health still lands, so health can go below zero.
-        if (CurrentHealth >= 0)
+        // Only a living enemy takes hits, so the hit that takes health to zero or below kills it
+        // once, and later hits before the deferred destroy count nothing.
+        if (CurrentHealth > 0)
         {
             GameObject expp=Instantiate(AffectExp, transform.position, transform.rotation);
             Destroy(expp, 2f);
@@ -44,14 +45,12 @@ public class EnemyHealtbar : MonoBehaviour
             // The ratio is float because CurrentHealth is a float: 30 of 50 gives a fill of 0.6.
             FinalHealth = (CurrentHealth / StartHealth);
             g.GetComponent<EnemyHealtbar>().Healthbar.fillAmount = FinalHealth;
-        }
-            // The death block has no guard, so every later hit once health is at or below zero
-            // adds another kill.
             if (CurrentHealth <= 0)
-        {
-            ShkingNew.inst.Shake();
-            Death();
-            Gf.Destroyenymy += 1;
+            {
+                ShkingNew.inst.Shake();
+                Death();
+                Gf.Destroyenymy += 1;
+            }
         }
         return FinalHealth;
 

@@ -89,6 +89,11 @@ public class RuleTests : Play
         Assert.Equal(1, gc.Destroyenymy);
         Assert.Equal("1", Text("EnemyKilled"));
 
+        var weak = Spawn(gc.hazards[0], 180, -60).GetComponent<EnemyHealtbar>();
+        weak.CurrentHealth = 10;
+        Do("wait 0.5");
+        Assert.Equal(2, gc.Destroyenymy);
+
         var heavy = Spawn(gc.hazards[15], 188, -60);
         Do("wait 0.5");
         Assert.Equal(1, Count("HeavyExplosion(Clone)"));
