@@ -185,8 +185,8 @@ public class GameController : MonoBehaviour
 
                     if (gameover == true)
                     {
-                        // This loop freezes time but never sets restart, so the R key does nothing
-                        // until another loop's check runs.
+                        restarttext.text = "Presss 'R' to Restart!";
+                        restart = true;
                         Time.timeScale = 0;
                     }
                 }
@@ -327,9 +327,9 @@ public class GameController : MonoBehaviour
         GameOverscreen.SetActive(true);
         gover.enabled = true;
         gameover = true;
-        // Setting the time scale to 0 freezes the WaitForSeconds delays in Spawnwaves, so that
-        // coroutine stalls at its current yield.
-        Time.timeScale = 0;
+        // Slowed, not frozen, so Spawnwaves reaches its next game-over check, which offers the
+        // restart and then freezes time.
+        Time.timeScale = 0.2f;
     }
     public void LevelComplete()
     {

@@ -270,6 +270,9 @@ public class GameTests : Play
         Assert.Equal(0.1f, Time.timeScale);
         Do("call GameController.GameOver");
         Assert.Equal("GameOver!! Your Score: 1000", Text("GameOverText"));
+        Do("wait 45", "key R");
+        Assert.Equal("Presss 'R' to Restart!", Text("RestartText"));
         Assert.Equal(0, Time.timeScale);
+        Assert.Contains(Debug.Lines, l => l.Contains("'PlayScreen'"));
     }
 }
