@@ -48,9 +48,9 @@ public class LeftShop : MonoBehaviour
         else
         {
             UI_Controller.Inst.L_NotNuts.SetActive(false); //Nuts on
-            // Only the four exact base prices switch the fackBackup preview. Any other price, such
-            // as 505, leaves the previews as they were.
-            if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == 500)
+            // The prices cached below for each ship switch the fackBackup preview, so a raised
+            // price such as 505 still matches its ship.
+            if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value)
             {
                 UI_Controller.Inst.fackBackup[1].SetActive(false);
                 UI_Controller.Inst.fackBackup[2].SetActive(false);
@@ -66,7 +66,7 @@ public class LeftShop : MonoBehaviour
                 }
             }
 
-            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == 1000)
+            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value1)
             {
                 UI_Controller.Inst.fackBackup[0].SetActive(false);
                 UI_Controller.Inst.fackBackup[2].SetActive(false);
@@ -82,7 +82,7 @@ public class LeftShop : MonoBehaviour
                 }
             }
 
-            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == 5000)
+            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value2)
             {
                 UI_Controller.Inst.fackBackup[1].SetActive(false);
                 UI_Controller.Inst.fackBackup[0].SetActive(false);
@@ -98,7 +98,7 @@ public class LeftShop : MonoBehaviour
                 }
             }
 
-            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == 10000)
+            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value3)
             {
                 UI_Controller.Inst.fackBackup[1].SetActive(false);
                 UI_Controller.Inst.fackBackup[2].SetActive(false);

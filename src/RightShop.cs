@@ -45,9 +45,9 @@ public class RightShop : MonoBehaviour
 
 
 
-			// These exact matches only hit a ship's first price. After one purchase the price
-			// becomes 505 and no preview branch runs.
-			if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == 500) 
+			// The prices cached below for each ship are matched, so a raised price such as 505
+			// still runs its ship's branch.
+			if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value) 
 			{
 				UI_Controller.Inst.fackBackup [1].SetActive (false); 
 				UI_Controller.Inst.fackBackup [2].SetActive (false); 
@@ -60,7 +60,7 @@ public class RightShop : MonoBehaviour
 					Charge_Button.interactable = true;
 				}
 			} 
-			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == 1000) 
+			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value1) 
 			{
 				UI_Controller.Inst.fackBackup [0].SetActive (false); 
 				UI_Controller.Inst.fackBackup [2].SetActive (false); 	
@@ -73,7 +73,7 @@ public class RightShop : MonoBehaviour
 				}
 			} 
 
-			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == 5000) 
+			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value2) 
 			{
 				UI_Controller.Inst.fackBackup [1].SetActive (false); 
 				UI_Controller.Inst.fackBackup [0].SetActive (false); 
@@ -85,7 +85,7 @@ public class RightShop : MonoBehaviour
 					Charge_Button.interactable = true;
 				}
 			} 
-			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == 10000) 
+			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value3) 
 			{
 				UI_Controller.Inst.fackBackup [1].SetActive (false); 
 				UI_Controller.Inst.fackBackup [2].SetActive (false); 

@@ -595,7 +595,7 @@ public class UI_Controller : MonoBehaviour {
 		//RIGHT
 		r1.onClick.AddListener(() => R_Backup(r1, 500, 0));
 		r2.onClick.AddListener(() => R_Backup(r2, 1000, 1));
-		r3.onClick.AddListener(() => R_Backup(r3, 50000, 2));
+		r3.onClick.AddListener(() => R_Backup(r3, 5000, 2));
 		r4.onClick.AddListener(() => R_Backup(r4, 10000, 3));
 	}
 

@@ -166,6 +166,13 @@ public class MenuTests : Play
         Assert.True(Get<Button>("BuyRight").interactable);
         Do("click BuyRight", "wait 0.1");
         Assert.Equal(new[] { 1000, 2, 3, 4 }, new[] { "Nuts", "Purchased_Right_Ship4", "R_Backup", "rbb" }.Select(Pref));
+
+        PlayerPrefs.SetInt("Nuts", 10005);
+        Do("wait 0.1");
+        Assert.True(Get<Button>("BuyLeft").interactable && Get<Button>("BuyRight").interactable);
+        Do("click Right3");
+        Assert.True(Get<Button>("BuyRight").interactable);
+        Assert.False(Shown("RightNoNuts"));
     }
 
     [Fact]
