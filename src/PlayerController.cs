@@ -147,9 +147,9 @@ public class PlayerController : MonoBehaviour
         {
             AudioManager.instance.PlayOneShotClip(AudioManager.instance.Power1);
             // Magnate runs before the increment, so it only activates when a stock of at least 1
-            // was already saved.
+            // was already saved; the new unit is added to the saved stock that is left.
             Magnate();
-            Magnet_power++;
+            Magnet_power = PlayerPrefs.GetInt("Magnet_power") + 1;
             PlayerPrefs.SetInt("Magnet_power", Magnet_power);
             // Resetting the timer restarts the magnet duration from an empty bar.
             M_Timer = 0;
@@ -173,7 +173,7 @@ public class PlayerController : MonoBehaviour
         {
             AudioManager.instance.PlayOneShotClip(AudioManager.instance.Power3);
             SpiralPowerBtn();
-            SpiralPower++;
+            SpiralPower = PlayerPrefs.GetInt("SpiralBullat") + 1;
             PlayerPrefs.SetInt("SpiralBullat", SpiralPower);
 
         }
@@ -181,7 +181,7 @@ public class PlayerController : MonoBehaviour
         {
             AudioManager.instance.PlayOneShotClip(AudioManager.instance.Power2);
             SnakPowerBtn();
-            SnakPower++;
+            SnakPower = PlayerPrefs.GetInt("Snak") + 1;
             PlayerPrefs.SetInt("Snak", SnakPower);
 
         }

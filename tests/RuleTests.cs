@@ -181,15 +181,20 @@ public class RuleTests : Play
     [Fact]
     public void StockPickupsAddOneAndTheShieldPickupHides()
     {
+        PlayerPrefs.SetInt("Magnet_power", 3);
+        PlayerPrefs.SetInt("Snak", 3);
         StartLevel(1);
         var shield = Spawn(Template("ProtectPowerPickup"), 180, -88);
-        Spawn(Template("BullatPowerPickup"), 180, -88);
-        Spawn(Template("RocketPickup"), 180, -88);
-        Spawn(Template("SpiralBullatPickup"), 180, -88);
+        foreach (var pickup in new[] { "BullatPowerPickup", "RocketPickup", "SpiralBullatPickup", "MegnetPickup", "SnakPickup" })
+            Spawn(Template(pickup), 180, -88);
         Do("wait 0.1");
-        Assert.Equal(new[] { 3, 3, 3, 1 }, new[] { "Protection_Power", "BullatPower", "RocketPower", "SpiralBullat" }.Select(Pref));
+        Assert.Equal(new[] { 3, 3, 3, 1, 3, 3 }, new[] { "Protection_Power", "BullatPower", "RocketPower", "SpiralBullat", "Magnet_power", "Snak" }.Select(Pref));
         Assert.False(shield.activeSelf);
         Assert.False(PlayerController.Inst.Spiralbool);
+        Spawn(Template("SpiralBullatPickup"), 180, -88);
+        Do("wait 0.1");
+        Assert.True(PlayerController.Inst.Spiralbool);
+        Assert.Equal(1, Pref("SpiralBullat"));
     }
 
     [Fact]
