@@ -63,9 +63,9 @@ public class DestroyByContact : MonoBehaviour
 
         else if (other.CompareTag("PlayerLaser"))
         {
-            // A laser plays the explosion at once but removes this object only after 5 s.
+            // A laser plays the explosion and removes this object at once.
             GameObject g = Instantiate(explosion, transform.position, transform.rotation); Destroy(g, 2f);
-            Destroy(gameObject, 5f);
+            Destroy(gameObject);
         }
     }
 }

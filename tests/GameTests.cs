@@ -119,6 +119,10 @@ public class GameTests : Play
         Spawn(Template("MegnetPickup"), 180, -88);
         Do("wait 0.1");
         Assert.True(Shown("Laser") && Shown("LaserCube"));
+        var enemy = Spawn(GameControllerFinal.Inst.hazards[0], 180, -20);
+        enemy.GetComponent<EnemyHealtbar>().CurrentHealth = 1000;
+        Do("wait 0.1");
+        Assert.True(enemy == null);
         Assert.Equal(1, Pref("Magnet_power"));
         Assert.False(PlayerController.Inst.Magnet);
         Do("click MagnetButton", "click RocketButton", "wait 0.1");
