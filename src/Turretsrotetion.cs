@@ -17,7 +17,7 @@ public class Turretsrotetion : MonoBehaviour {
 	void Update ()
 	{
 		Vector3 direction = (pr.transform.position - transform.position).normalized;
-		direction.y = transform.position.y;
+		direction.y = 0;
 		Quaternion lookRotation = Quaternion.LookRotation(direction);
 
 		// A t of 1 makes Slerp return lookRotation exactly, so the turret snaps to the target

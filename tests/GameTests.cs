@@ -246,6 +246,7 @@ public class GameTests : Play
         Assert.True(Count("LeftEscort1Bolt(Clone)") > 0);
         Assert.True(Count("EnemyBullet(Clone)") + Count("BossBullet(Clone)") > 0);
         Assert.NotEqual(Quaternion.identity, tank.transform.GetChild(0).rotation);
+        Assert.Equal(0, tank.transform.GetChild(0).forward.y, 3);
         Assert.Equal(-20, pickup.GetComponent<Rigidbody>().velocity.z, 3);
         Assert.Equal(new Vector3(0, 0, 150), ObjectPooler.SharedInstance.pooledObjects[0].GetComponent<Rigidbody>().velocity);
         var explosion = Object.Instantiate(gc.TankExp);
