@@ -142,7 +142,7 @@ public class GameControllerFinal : MonoBehaviour {
     public void ActiveShip()
     {
         int ss = PlayerPrefs.GetInt("S_ship");
-        for(int i = 0; i < PlayerList.Length - 1; i++)
+        for(int i = 0; i < PlayerList.Length; i++)
         {
             PlayerList[ss].SetActive(true);
         }

@@ -33,6 +33,11 @@ public class ShkingNew : MonoBehaviour {
 				originRotation.z + Random.Range(-shake_intensity,shake_intensity) * .09f,
 				originRotation.w + Random.Range(-shake_intensity,shake_intensity) * .09f);
 			shake_intensity -= shake_decay;
+			if(shake_intensity <= 0){
+				// The shake is over: back to the rest pose.
+				transform.position = originPosition;
+				transform.rotation = originRotation;
+			}
 		}
 	}
 	

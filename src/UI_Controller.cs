@@ -796,7 +796,7 @@ public class UI_Controller : MonoBehaviour {
 			StartCoroutine(waitAnim("S",index));
 			AudioManager.instance.PlayOneShotClip(AudioManager.instance.buy);
 			int sss = Coin - Price;
-			Shopsettings.text = sss.ToString();
+			Shopsettings.text = (setsss + AddSettings).ToString();
 			PlayerPrefs.SetInt("Setting", setsss + AddSettings);
 			PlayerPrefs.SetInt("Coin", sss);
 			Fabric.Answers.Answers.LogCustom("BUY from COIN get Screw = " + AddSettings, null );

@@ -32,7 +32,8 @@ public class Healthbar : MonoBehaviour {
 	public void TakeDamage(int amount) {
         StartCoroutine(GameControllerFinal.Inst.redA());
 
-        if (currenthealth >= 0){
+        // Only a living ship takes hits, so death runs once.
+        if (currenthealth > 0){
 			
 			int currenthealth1 = PlayerPrefs.GetInt("CurrentHealth");
 			
@@ -41,10 +42,10 @@ public class Healthbar : MonoBehaviour {
 			
 			Health.value = currenthealth;
 			PlayerPrefs.SetInt("CurrentHealth", currenthealth);
-		}
-		if (currenthealth <= 0) {
+			if (currenthealth <= 0) {
 
-            Death();
+				Death();
+			}
 		}
 	}
 
