@@ -21,7 +21,7 @@ public class BackUpAnimation : MonoBehaviour
             next_fire = Time.time + fire_rate;
             foreach (Transform shoot in Shoot)
             {
-                GameObject bulletCon = Instantiate(Bolt, shoot.position, shoot.rotation) as GameObject;
+                GameObject bulletCon = Instantiate(Bolt, shoot.position, shoot.rotation);
                 // Each bolt is removed after 1 second.
                 Destroy(bulletCon, 1);
             }

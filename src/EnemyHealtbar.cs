@@ -130,7 +130,7 @@ public class EnemyHealtbar : MonoBehaviour
                 if (Pow >= 13 && Pow <= 14)
                 {
                     GameObject PP = Powers[Random.Range(0, Powers.Length)];
-                    GameObject g = Instantiate(PP, transform.position, transform.rotation) as GameObject;
+                    GameObject g = Instantiate(PP, transform.position, transform.rotation);
                     g.transform.rotation = Quaternion.Euler(Vector3.zero);
                 }
                 else
@@ -138,7 +138,7 @@ public class EnemyHealtbar : MonoBehaviour
                     if (Pow < 6)
                     {
                         GameObject PP = Powers[0];
-                        GameObject g = Instantiate(PP, transform.position, transform.rotation) as GameObject;
+                        GameObject g = Instantiate(PP, transform.position, transform.rotation);
                         g.transform.rotation = Quaternion.Euler(Vector3.zero);
                     }
                 }
