@@ -38,15 +38,15 @@ public class Aircraft : MonoBehaviour
             UI_Controller.Inst.Upgrade.GetComponent<Text>().text = "BUY";
         }
 
-        Debug.Log(PlayerPrefs.GetInt("Setting") + "Setting--" + " charge" + (int.Parse(UI_Controller.Inst.Charge.text.ToString())));
+        Debug.Log(PlayerPrefs.GetInt("Setting") + "Setting--" + " charge" + (int.Parse(UI_Controller.Inst.Charge.text)));
         // Charge text must be a plain integer or int.Parse throws. The button is disabled when the
         // price exceeds the balance, and enabled again only for the five listed prices.
-        if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) > PlayerPrefs.GetInt("Setting"))
+        if (int.Parse(UI_Controller.Inst.Charge.text) > PlayerPrefs.GetInt("Setting"))
         {
             Charge_Button.interactable = false;
         }
 
-        else if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 2000)
+        else if (int.Parse(UI_Controller.Inst.Charge.text) == 2000)
         {
             if (PlayerPrefs.GetInt("PurchasedShip1") == 1)
             {
@@ -59,7 +59,7 @@ public class Aircraft : MonoBehaviour
 
         }
 
-        else if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 5000)
+        else if (int.Parse(UI_Controller.Inst.Charge.text) == 5000)
         {
             if (PlayerPrefs.GetInt("PurchasedShip2") == 1)
             {
@@ -73,7 +73,7 @@ public class Aircraft : MonoBehaviour
         }
 
 
-        else if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 10000)
+        else if (int.Parse(UI_Controller.Inst.Charge.text) == 10000)
         {
             if (PlayerPrefs.GetInt("PurchasedShip3") == 1)
             {
@@ -87,7 +87,7 @@ public class Aircraft : MonoBehaviour
         }
 
 
-        else if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 25000)
+        else if (int.Parse(UI_Controller.Inst.Charge.text) == 25000)
         {
             if (PlayerPrefs.GetInt("PurchasedShip4") == 1)
             {
@@ -100,7 +100,7 @@ public class Aircraft : MonoBehaviour
 
 
         }
-        else if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 50000)
+        else if (int.Parse(UI_Controller.Inst.Charge.text) == 50000)
         {
             if (PlayerPrefs.GetInt("PurchasedShip5") == 1)
             {
@@ -168,40 +168,40 @@ public class Aircraft : MonoBehaviour
     {
         AudioManager.instance.PlayOneShotClip(AudioManager.instance.ChangeShip);
         var setting=PlayerPrefs.GetInt("Setting");
-        setting-= int.Parse(UI_Controller.Inst.Charge.text.ToString());
+        setting-= int.Parse(UI_Controller.Inst.Charge.text);
         PlayerPrefs.SetInt("Setting", setting);
 
         // The price alone identifies the ship; for example, 5000 raises PurchasedShip2 and sets
         // S_ship to 1. S_ship is the 0-based ship index.
-        if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 2000)
+        if (int.Parse(UI_Controller.Inst.Charge.text) == 2000)
         {
             PlayerPrefs.SetInt("PurchasedShip1", PlayerPrefs.GetInt("PurchasedShip1") + 1);
             PlayerPrefs.SetInt("S_ship", 0);
             Debug.Log("Active ship==" + PlayerPrefs.GetInt("S_ship")+ "Current====="+ PlayerPrefs.GetInt("PurchasedShip1"));
 
         }
-        else if(int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 5000)
+        else if(int.Parse(UI_Controller.Inst.Charge.text) == 5000)
         {
             PlayerPrefs.SetInt("PurchasedShip2", PlayerPrefs.GetInt("PurchasedShip2") + 1);
             PlayerPrefs.SetInt("S_ship", 1);
             Debug.Log("Active ship==" + PlayerPrefs.GetInt("S_ship"));
         }
 
-        else if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 10000)
+        else if (int.Parse(UI_Controller.Inst.Charge.text) == 10000)
         {
             PlayerPrefs.SetInt("PurchasedShip3", PlayerPrefs.GetInt("PurchasedShip3") + 1);
             PlayerPrefs.SetInt("S_ship", 2);
             Debug.Log("Active ship==" + PlayerPrefs.GetInt("S_ship"));
 
         }
-        else if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 25000)
+        else if (int.Parse(UI_Controller.Inst.Charge.text) == 25000)
         {
             PlayerPrefs.SetInt("PurchasedShip4", PlayerPrefs.GetInt("PurchasedShip4") + 1);
             PlayerPrefs.SetInt("S_ship", 3);
 
             Debug.Log("Active ship==" + PlayerPrefs.GetInt("S_ship"));
         }
-        else if (int.Parse(UI_Controller.Inst.Charge.text.ToString()) == 50000)
+        else if (int.Parse(UI_Controller.Inst.Charge.text) == 50000)
         {
             PlayerPrefs.SetInt("PurchasedShip5", PlayerPrefs.GetInt("PurchasedShip5") + 1);
             PlayerPrefs.SetInt("S_ship", 4);

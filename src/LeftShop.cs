@@ -37,9 +37,9 @@ public class LeftShop : MonoBehaviour
 
     void Update()
     {
-        Debug.Log(PlayerPrefs.GetInt("Nuts") + "Nuts-- charge" + int.Parse(UI_Controller.Inst.Charge.text.ToString()));
+        Debug.Log(PlayerPrefs.GetInt("Nuts") + "Nuts-- charge" + int.Parse(UI_Controller.Inst.Charge.text));
         // Runs every frame. int.Parse throws if the label holds anything other than an integer.
-        if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) > PlayerPrefs.GetInt("Nuts"))
+        if (int.Parse(UI_Controller.Inst.L_Backup_Text.text) > PlayerPrefs.GetInt("Nuts"))
         {
             Charge_Button.interactable = false;
             Debug.Log("<color=red>Not Nuts</color>");
@@ -50,7 +50,7 @@ public class LeftShop : MonoBehaviour
             UI_Controller.Inst.L_NotNuts.SetActive(false); //Nuts on
             // The prices cached below for each ship switch the fackBackup preview, so a raised
             // price such as 505 still matches its ship.
-            if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value)
+            if (int.Parse(UI_Controller.Inst.L_Backup_Text.text) == Value)
             {
                 UI_Controller.Inst.fackBackup[1].SetActive(false);
                 UI_Controller.Inst.fackBackup[2].SetActive(false);
@@ -66,7 +66,7 @@ public class LeftShop : MonoBehaviour
                 }
             }
 
-            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value1)
+            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text) == Value1)
             {
                 UI_Controller.Inst.fackBackup[0].SetActive(false);
                 UI_Controller.Inst.fackBackup[2].SetActive(false);
@@ -82,7 +82,7 @@ public class LeftShop : MonoBehaviour
                 }
             }
 
-            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value2)
+            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text) == Value2)
             {
                 UI_Controller.Inst.fackBackup[1].SetActive(false);
                 UI_Controller.Inst.fackBackup[0].SetActive(false);
@@ -98,7 +98,7 @@ public class LeftShop : MonoBehaviour
                 }
             }
 
-            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value3)
+            else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text) == Value3)
             {
                 UI_Controller.Inst.fackBackup[1].SetActive(false);
                 UI_Controller.Inst.fackBackup[2].SetActive(false);
@@ -162,7 +162,7 @@ public class LeftShop : MonoBehaviour
 
         // Checked in order, and the first equal Value wins, so a price shared by two ships goes to
         // the earlier one.
-        if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value)
+        if (int.Parse(UI_Controller.Inst.L_Backup_Text.text) == Value)
         {
             PlayerPrefs.SetInt("Purchased_Left_Ship1", PlayerPrefs.GetInt("Purchased_Left_Ship1") + 1);
             Debug.Log("First");
@@ -171,7 +171,7 @@ public class LeftShop : MonoBehaviour
             PlayerPrefs.SetInt("lbb", 1);
         }
 
-        else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value1)
+        else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text) == Value1)
         {
             PlayerPrefs.SetInt("Purchased_Left_Ship2", PlayerPrefs.GetInt("Purchased_Left_Ship2") + 1);
             Debug.Log("second");
@@ -179,7 +179,7 @@ public class LeftShop : MonoBehaviour
             PlayerPrefs.SetInt("lbb", 2);
         }
 
-        else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value2)
+        else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text) == Value2)
         {
             PlayerPrefs.SetInt("Purchased_Left_Ship3", PlayerPrefs.GetInt("Purchased_Left_Ship3") + 1);
             PlayerPrefs.SetInt("L_Backup", 2);
@@ -188,7 +188,7 @@ public class LeftShop : MonoBehaviour
             PlayerPrefs.SetInt("lbb", 3);
         }
 
-        else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text.ToString()) == Value3)
+        else if (int.Parse(UI_Controller.Inst.L_Backup_Text.text) == Value3)
         {
             PlayerPrefs.SetInt("Purchased_Left_Ship4", PlayerPrefs.GetInt("Purchased_Left_Ship4") + 1);
             PlayerPrefs.SetInt("L_Backup", 3);

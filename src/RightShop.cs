@@ -29,11 +29,11 @@ public class RightShop : MonoBehaviour
 	}
 	void Update ()
 	{
-		Debug.Log (PlayerPrefs.GetInt ("Nuts") + "Nuts-- charge" + int.Parse (UI_Controller.Inst.Charge.text.ToString ()));
+		Debug.Log (PlayerPrefs.GetInt ("Nuts") + "Nuts-- charge" + int.Parse (UI_Controller.Inst.Charge.text));
 	
 		// int.Parse throws if the price text is not a plain integer, so the label must only ever
 		// hold digits.
-		if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) > PlayerPrefs.GetInt ("Nuts")) 
+		if (int.Parse (UI_Controller.Inst.R_Backup_Text.text) > PlayerPrefs.GetInt ("Nuts")) 
 		{			
 			Charge_Button.interactable = false;
 			UI_Controller.Inst.R_NotNuts.SetActive (true);
@@ -47,7 +47,7 @@ public class RightShop : MonoBehaviour
 
 			// The prices cached below for each ship are matched, so a raised price such as 505
 			// still runs its ship's branch.
-			if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value) 
+			if (int.Parse (UI_Controller.Inst.R_Backup_Text.text) == Value) 
 			{
 				UI_Controller.Inst.fackBackup [1].SetActive (false); 
 				UI_Controller.Inst.fackBackup [2].SetActive (false); 
@@ -60,7 +60,7 @@ public class RightShop : MonoBehaviour
 					Charge_Button.interactable = true;
 				}
 			} 
-			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value1) 
+			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text) == Value1) 
 			{
 				UI_Controller.Inst.fackBackup [0].SetActive (false); 
 				UI_Controller.Inst.fackBackup [2].SetActive (false); 	
@@ -73,7 +73,7 @@ public class RightShop : MonoBehaviour
 				}
 			} 
 
-			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value2) 
+			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text) == Value2) 
 			{
 				UI_Controller.Inst.fackBackup [1].SetActive (false); 
 				UI_Controller.Inst.fackBackup [0].SetActive (false); 
@@ -85,7 +85,7 @@ public class RightShop : MonoBehaviour
 					Charge_Button.interactable = true;
 				}
 			} 
-			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value3) 
+			else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text) == Value3) 
 			{
 				UI_Controller.Inst.fackBackup [1].SetActive (false); 
 				UI_Controller.Inst.fackBackup [2].SetActive (false); 
@@ -134,30 +134,30 @@ public class RightShop : MonoBehaviour
 	public void OnClkPurcahse ()
 	{
 		int nuts = PlayerPrefs.GetInt ("Nuts");
-		nuts = nuts - int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ());
+		nuts = nuts - int.Parse (UI_Controller.Inst.R_Backup_Text.text);
 		PlayerPrefs.SetInt ("Nuts", nuts);
 
-		if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value) {
+		if (int.Parse (UI_Controller.Inst.R_Backup_Text.text) == Value) {
 			PlayerPrefs.SetInt ("Purchased_Right_Ship1", PlayerPrefs.GetInt ("Purchased_Right_Ship1") + 1);
 			Debug.Log ("First");
 			// R_Backup stores a zero-based ship index while rbb stores the same ship one-based.
 			PlayerPrefs.SetInt ("R_Backup", 0);
 			PlayerPrefs.SetInt ("rbb", 1);
 		} 
-		else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value1) {
+		else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text) == Value1) {
 			PlayerPrefs.SetInt ("Purchased_Right_Ship2", PlayerPrefs.GetInt ("Purchased_Right_Ship2") + 1);
 			Debug.Log ("second");
 			PlayerPrefs.SetInt ("R_Backup", 1);
 			PlayerPrefs.SetInt ("rbb", 2);
 		} 
-		else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value2) {
+		else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text) == Value2) {
 			PlayerPrefs.SetInt ("Purchased_Right_Ship3", PlayerPrefs.GetInt ("Purchased_Right_Ship3") + 1);
 			PlayerPrefs.SetInt ("R_Backup", 2);
 			Debug.Log ("Third");
 			Debug.Log ("Active ship=="+ PlayerPrefs.GetInt ("L_Backup"));
 			PlayerPrefs.SetInt ("rbb", 3);
 		}
-		else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text.ToString ()) == Value3) {
+		else if (int.Parse (UI_Controller.Inst.R_Backup_Text.text) == Value3) {
 			PlayerPrefs.SetInt ("Purchased_Right_Ship4", PlayerPrefs.GetInt ("Purchased_Right_Ship4") + 1);
 			PlayerPrefs.SetInt ("R_Backup", 3);
 			PlayerPrefs.SetInt ("rbb", 4);
