@@ -200,8 +200,8 @@ public class UI_Controller : MonoBehaviour {
 			// GetInt returns 0 for a missing key, and Start writes 1 on first run, so a 0 here
 			// only comes from a later write. It opens the level screen once and is then reset to
 			// 1.
-			int namm = PlayerPrefs.GetInt("isMap");
-			if (namm == 0)
+			int isMap = PlayerPrefs.GetInt("isMap");
+			if (isMap == 0)
 			{
 				Level_Screen.SetActive(true);
 				PlayerPrefs.SetInt("isMap",1);
@@ -233,24 +233,24 @@ public class UI_Controller : MonoBehaviour {
 
 		// Balances are reread from PlayerPrefs every frame, so purchases only need to write the
 		// prefs and the counters follow on the next frame.
-		int b = PlayerPrefs.GetInt("Coin");
-		Coin_Text.text = "" + b;
-		Debug.Log("START COIN==="+b);
-		TC.text = "" + b;
+		int coin = PlayerPrefs.GetInt("Coin");
+		Coin_Text.text = "" + coin;
+		Debug.Log("START COIN==="+coin);
+		TC.text = "" + coin;
 		
 
-		int c = PlayerPrefs.GetInt("Nuts");
-		ShopNuts.text = c.ToString();
-		TN.text = "" + c;
+		int nuts = PlayerPrefs.GetInt("Nuts");
+		ShopNuts.text = nuts.ToString();
+		TN.text = "" + nuts;
 
-		int d = PlayerPrefs.GetInt("Life");
-		ShopLife.text = d.ToString();
-		TF.text = "" + d;
-        IFF.text = "" + d.ToString();
+		int fuel = PlayerPrefs.GetInt("Life");
+		ShopLife.text = fuel.ToString();
+		TF.text = "" + fuel;
+        IFF.text = "" + fuel.ToString();
 
-        int f = PlayerPrefs.GetInt("Setting");
-		Shopsettings.text = "" + f.ToString();
-		TS.text = "" + f;
+        int setting = PlayerPrefs.GetInt("Setting");
+		Shopsettings.text = "" + setting.ToString();
+		TS.text = "" + setting;
     }
 
 	public void On_Shop()
@@ -264,11 +264,11 @@ public class UI_Controller : MonoBehaviour {
 
 	public void OnPlay()
 	{
-		int f = PlayerPrefs.GetInt("Life");
+		int fuel = PlayerPrefs.GetInt("Life");
 		// Each play costs 100 fuel, the same amount the Life >= 100 checks require before the play
 		// button is enabled. For example, 250 becomes 150.
-		int f1 = f - 100;
-		PlayerPrefs.SetInt("Life", f1);
+		int fuelLeft = fuel - 100;
+		PlayerPrefs.SetInt("Life", fuelLeft);
 		isLoad = true;
 		Loading.SetActive(true);
 		bg.volume = 0.4f;
@@ -312,17 +312,17 @@ public class UI_Controller : MonoBehaviour {
 
 	internal void Set_Text_On_Play()
 	{
-		int f = PlayerPrefs.GetInt("Coin");
-		CI.text = "" + f;
+		int coin = PlayerPrefs.GetInt("Coin");
+		CI.text = "" + coin;
 
-		int c = PlayerPrefs.GetInt("Nuts");
-		NI.text = c.ToString();
+		int nuts = PlayerPrefs.GetInt("Nuts");
+		NI.text = nuts.ToString();
 		
-		int d = PlayerPrefs.GetInt("Life");
-		FI.text = d.ToString();
+		int fuel = PlayerPrefs.GetInt("Life");
+		FI.text = fuel.ToString();
 		
-		int f1 = PlayerPrefs.GetInt("Setting");
-		SI.text = "" + f1;
+		int setting = PlayerPrefs.GetInt("Setting");
+		SI.text = "" + setting;
 	}
 
 	IEnumerator CloseInfo()
@@ -405,13 +405,13 @@ public class UI_Controller : MonoBehaviour {
 
 		AudioManager.instance.PlayOneShotClip(AudioManager.instance.SFX_ButtonClick);
 
-		int s_v = PlayerPrefs.GetInt("S_ship");
+		int ship = PlayerPrefs.GetInt("S_ship");
 
-		Debug.Log("<color=orange>sss==</color>" + s_v);
+		Debug.Log("<color=orange>sss==</color>" + ship);
 
 		// Restores the centre preview from the saved ship. Values 0-4 map to b1-b5, and any other
 		// value leaves the current preview in place.
-		switch (s_v)
+		switch (ship)
 		{
 			case 0:
 				backup2.GetComponent<Image>().sprite = b1.gameObject.transform.GetChild(0).GetComponent<Image>().sprite;
@@ -786,7 +786,7 @@ public class UI_Controller : MonoBehaviour {
 		void ShopSetting(int Price, int AddSettings,int index)
 	{
 		int Coin = PlayerPrefs.GetInt("Coin");
-		int setsss = PlayerPrefs.GetInt("Setting");
+		int setting = PlayerPrefs.GetInt("Setting");
 
 		// The check uses >=, so paying the exact price is allowed and leaves the balance at 0.
 		// When coins are short, nothing is written.
@@ -795,10 +795,10 @@ public class UI_Controller : MonoBehaviour {
 			Debug.Log("Indexxx===="+index);
 			StartCoroutine(waitAnim("S",index));
 			AudioManager.instance.PlayOneShotClip(AudioManager.instance.buy);
-			int sss = Coin - Price;
-			Shopsettings.text = (setsss + AddSettings).ToString();
-			PlayerPrefs.SetInt("Setting", setsss + AddSettings);
-			PlayerPrefs.SetInt("Coin", sss);
+			int coinLeft = Coin - Price;
+			Shopsettings.text = (setting + AddSettings).ToString();
+			PlayerPrefs.SetInt("Setting", setting + AddSettings);
+			PlayerPrefs.SetInt("Coin", coinLeft);
 			Fabric.Answers.Answers.LogCustom("BUY from COIN get Screw = " + AddSettings, null );
 		}
 		else
@@ -841,11 +841,11 @@ public class UI_Controller : MonoBehaviour {
 			// The nuts balance is read only after the coin check passes, so a failed purchase
 			// touches no prefs. For example, 1000 coins buying the 500/50 pack leave 500 coins and
 			// add 50 nuts.
-			int snuts = PlayerPrefs.GetInt("Nuts");
+			int nuts = PlayerPrefs.GetInt("Nuts");
 
-			int ssss = Coin - Price;
-			PlayerPrefs.SetInt("Nuts", snuts + AddNuts);
-			PlayerPrefs.SetInt("Coin", ssss);
+			int coinLeft = Coin - Price;
+			PlayerPrefs.SetInt("Nuts", nuts + AddNuts);
+			PlayerPrefs.SetInt("Coin", coinLeft);
 			Fabric.Answers.Answers.LogCustom("BUY from COIN get NUTS = " + AddNuts, null);
 		}
 		else
@@ -865,11 +865,11 @@ public class UI_Controller : MonoBehaviour {
         {
             StartCoroutine(waitAnim(f, index));
             AudioManager.instance.PlayOneShotClip(AudioManager.instance.buy);
-            int sfuel = PlayerPrefs.GetInt("Life");
+            int fuel = PlayerPrefs.GetInt("Life");
 
-            int sfuel1 = Coin - Price;
-            PlayerPrefs.SetInt("Life", sfuel + AddFuel);
-            PlayerPrefs.SetInt("Coin", sfuel1);
+            int coinLeft = Coin - Price;
+            PlayerPrefs.SetInt("Life", fuel + AddFuel);
+            PlayerPrefs.SetInt("Coin", coinLeft);
             Fabric.Answers.Answers.LogCustom("BUY from COIN get Fuel = " + AddFuel, null);
         }
         else
@@ -893,15 +893,15 @@ public class UI_Controller : MonoBehaviour {
                     {
                     AudioManager.instance.PlayOneShotClip(AudioManager.instance.buy);
                     StartCoroutine(waitAnim("IAP_PPP", 15));
-                    int sfuel1 = Coin - 1000;
+                    int coinLeft = Coin - 1000;
 
-                    PlayerPrefs.SetInt("Coin", sfuel1);
+                    PlayerPrefs.SetInt("Coin", coinLeft);
 
-                    int p1 = PlayerPrefs.GetInt("Protection_Power");
+                    int stock = PlayerPrefs.GetInt("Protection_Power");
 
-                    p1 = p1 + 1;
+                    stock = stock + 1;
 
-                    PlayerPrefs.SetInt("Protection_Power", p1);
+                    PlayerPrefs.SetInt("Protection_Power", stock);
                     }
                 else
                 {
@@ -916,15 +916,15 @@ public class UI_Controller : MonoBehaviour {
                 {
                     AudioManager.instance.PlayOneShotClip(AudioManager.instance.buy);
                     StartCoroutine(waitAnim("IAP_RRR", 16));
-                    int sfuel1 = Coin1 - 1000;
+                    int coinLeft = Coin1 - 1000;
 
-                    PlayerPrefs.SetInt("Coin", sfuel1);
+                    PlayerPrefs.SetInt("Coin", coinLeft);
 
-                    int p1 = PlayerPrefs.GetInt("RocketPower");
+                    int stock = PlayerPrefs.GetInt("RocketPower");
 
-                    p1 = p1 + 1;
+                    stock = stock + 1;
 
-                    PlayerPrefs.SetInt("RocketPower", p1);
+                    PlayerPrefs.SetInt("RocketPower", stock);
                 }
                 else
                 {
@@ -939,15 +939,15 @@ public class UI_Controller : MonoBehaviour {
                 {
                     AudioManager.instance.PlayOneShotClip(AudioManager.instance.buy);
                     StartCoroutine(waitAnim("IAP_WWW", 17));
-                    int sfuel1 = Coin2 - 1000;
+                    int coinLeft = Coin2 - 1000;
 
-                    PlayerPrefs.SetInt("Coin", sfuel1);
+                    PlayerPrefs.SetInt("Coin", coinLeft);
 
-                    int p1 = PlayerPrefs.GetInt("BullatPower");
+                    int stock = PlayerPrefs.GetInt("BullatPower");
 
-                    p1 = p1 + 1;
+                    stock = stock + 1;
 
-                    PlayerPrefs.SetInt("BullatPower", p1);
+                    PlayerPrefs.SetInt("BullatPower", stock);
                 }
                 else
                 {
@@ -1028,17 +1028,17 @@ public class UI_Controller : MonoBehaviour {
 	{
 		// The stored indices go straight into LBS, RBS and PS. A missing key gives 0, the first
 		// entry, and any stored value must stay below the array length.
-		int lff = PlayerPrefs.GetInt("L_Backup");
-			backup1.GetComponent<Image>().sprite = LBS[lff].sprite;
-			backup1.transform.rotation = LBS[lff].transform.rotation;
+		int left = PlayerPrefs.GetInt("L_Backup");
+			backup1.GetComponent<Image>().sprite = LBS[left].sprite;
+			backup1.transform.rotation = LBS[left].transform.rotation;
 
-		int rgg = PlayerPrefs.GetInt("R_Backup");
-			backup3.GetComponent<Image>().sprite = RBS[rgg].sprite;
-			backup3.transform.rotation = RBS[rgg].transform.rotation;
+		int right = PlayerPrefs.GetInt("R_Backup");
+			backup3.GetComponent<Image>().sprite = RBS[right].sprite;
+			backup3.transform.rotation = RBS[right].transform.rotation;
 
-		int d = PlayerPrefs.GetInt("S_ship");
+		int ship = PlayerPrefs.GetInt("S_ship");
 
-			backup2.GetComponent<Image>().sprite = PS[d].sprite;
+			backup2.GetComponent<Image>().sprite = PS[ship].sprite;
 	}
 
 
