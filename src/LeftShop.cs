@@ -119,30 +119,30 @@ public class LeftShop : MonoBehaviour
         // counter of 3 gives 3*5+495 = 510.
         if (Air_image.sprite.name == "gamescreen_10")
         {
-            int a = PlayerPrefs.GetInt("Purchased_Left_Ship1");
-            Debug.Log("Purchase backup==="+a);
-            UI_Controller.Inst.L_Shop((a * 5) + 495);
+            int purchased = PlayerPrefs.GetInt("Purchased_Left_Ship1");
+            Debug.Log("Purchase backup==="+purchased);
+            UI_Controller.Inst.L_Shop((purchased * 5) + 495);
             // Kept so OnClkPurcahse can tell which ship the displayed price belongs to. It stays 0
             // until this sprite has been shown.
-            Value = ((a * 5) + 495);
+            Value = ((purchased * 5) + 495);
         }
         if (Air_image.sprite.name == "plane_37")
         {
-            int b = PlayerPrefs.GetInt("Purchased_Left_Ship2");
-            UI_Controller.Inst.L_Shop((b * 5) + 995);
-            Value1 = ((b * 5) + 995);
+            int purchased = PlayerPrefs.GetInt("Purchased_Left_Ship2");
+            UI_Controller.Inst.L_Shop((purchased * 5) + 995);
+            Value1 = ((purchased * 5) + 995);
         }
         if (Air_image.sprite.name == "plane_24")
         {
-            int c = PlayerPrefs.GetInt("Purchased_Left_Ship3");
-            UI_Controller.Inst.L_Shop((c * 5) + 4995);
-            Value2 = ((c * 5) + 4995);
+            int purchased = PlayerPrefs.GetInt("Purchased_Left_Ship3");
+            UI_Controller.Inst.L_Shop((purchased * 5) + 4995);
+            Value2 = ((purchased * 5) + 4995);
         }
         if (Air_image.sprite.name == "plane_8")
         {
-            int d = PlayerPrefs.GetInt("Purchased_Left_Ship4");
-            UI_Controller.Inst.L_Shop((d * 5) + 9995);
-            Value3 = ((d * 5) + 9995);
+            int purchased = PlayerPrefs.GetInt("Purchased_Left_Ship4");
+            UI_Controller.Inst.L_Shop((purchased * 5) + 9995);
+            Value3 = ((purchased * 5) + 9995);
         }
     }
 
@@ -156,9 +156,9 @@ public class LeftShop : MonoBehaviour
 
         // The price is taken from the label before matching. If no Value matches, Nuts is still
         // reduced.
-        int lDiff = PlayerPrefs.GetInt("Nuts");
-        lDiff -= int.Parse(UI_Controller.Inst.L_Backup_Text.text);
-        PlayerPrefs.SetInt("Nuts", lDiff);
+        int nuts = PlayerPrefs.GetInt("Nuts");
+        nuts -= int.Parse(UI_Controller.Inst.L_Backup_Text.text);
+        PlayerPrefs.SetInt("Nuts", nuts);
 
         // Checked in order, and the first equal Value wins, so a price shared by two ships goes to
         // the earlier one.
