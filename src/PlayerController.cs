@@ -483,14 +483,14 @@ public class PlayerController : MonoBehaviour
             Instantiate(Rocket, RocketTra.position, RocketTra.rotation);
             // For example, with the origin at x 0 and z 0, the first pair lands at x ±5, z -5 and
             // the last at x ±25, z -25.
-            float fRxtry = RocketTra.position.x;
-            float fRztry = RocketTra.position.z;
+            float rocketX = RocketTra.position.x;
+            float rocketZ = RocketTra.position.z;
             for (int i = 1; i <= 5; i++)
             {
-                fRztry -= 5;
-                Vector3 Left = new Vector3(fRxtry - 5 * i, RocketTra.position.y, fRztry);
+                rocketZ -= 5;
+                Vector3 Left = new Vector3(rocketX - 5 * i, RocketTra.position.y, rocketZ);
                 Instantiate(Rocket, Left, RocketTra.rotation);
-                Vector3 Right = new Vector3(fRxtry + 5 * i, RocketTra.position.y, fRztry);
+                Vector3 Right = new Vector3(rocketX + 5 * i, RocketTra.position.y, rocketZ);
                 Instantiate(Rocket, Right, RocketTra.rotation);
             }
             R_time = 0f;
