@@ -35,9 +35,9 @@ public class Healthbar : MonoBehaviour {
         // Only a living ship takes hits, so death runs once.
         if (currenthealth > 0){
 			
-			int currenthealth1 = PlayerPrefs.GetInt("CurrentHealth");
+			int savedHealth = PlayerPrefs.GetInt("CurrentHealth");
 			
-			currenthealth = currenthealth1 - amount;
+			currenthealth = savedHealth - amount;
 			
 			
 			Health.value = currenthealth;
