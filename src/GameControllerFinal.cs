@@ -844,7 +844,7 @@ public class GameControllerFinal : MonoBehaviour {
     /// follows path path_No. For example, (50, 5, x, 1, 8, 0.6f, 25) spawns 8 copies at 5.0, 5.6,
     /// …, 9.2 seconds after the level starts.
     /// </summary>
-    IEnumerator Enemy1(float Wavetime, float starttime, GameObject gameObject, int path_No, int hazardCounter,float spawnwaitenemy,int Espeed)
+    IEnumerator Enemy1(float Wavetime, float starttime, GameObject hazard, int path_No, int hazardCounter,float spawnwaitenemy,int Espeed)
     {
         yield return new WaitForSeconds(starttime);
         // timecounter only grows in Update from zero at Start. A wave whose starttime is under 2
@@ -854,8 +854,6 @@ public class GameControllerFinal : MonoBehaviour {
 
             for (int i = 0; i < hazardCounter; i++)
             {
-                GameObject hazard = gameObject;
-               
                 // Only the x position is random. Spawned enemies are placed on the path container
                 // assigned below, so their on-screen route comes from the path, not from this
                 // point.
@@ -888,7 +886,7 @@ public class GameControllerFinal : MonoBehaviour {
     /// <summary>
     /// Same spawn schedule and parameters as Enemy1.
     /// </summary>
-    IEnumerator Base_Station(float Wavetime, float starttime, GameObject gameObject, int path_No, int hazardCounter, float spawnwaitenemy, int Espeed)
+    IEnumerator Base_Station(float Wavetime, float starttime, GameObject hazard, int path_No, int hazardCounter, float spawnwaitenemy, int Espeed)
     {
         yield return new WaitForSeconds(starttime);
         if (timecounter >= 2)
@@ -896,8 +894,6 @@ public class GameControllerFinal : MonoBehaviour {
 
             for (int i = 0; i < hazardCounter; i++)
             {
-                GameObject hazard = gameObject;
-
                 Vector3 spawnPosition = new Vector3(UnityEngine.Random.Range(198, 164), 54, spawnValues.z);
                 Quaternion spawnRotation = Quaternion.identity;
                 GameObject h = Instantiate(hazard, spawnPosition, spawnRotation);
@@ -1046,9 +1042,9 @@ public class GameControllerFinal : MonoBehaviour {
         }
         // The level score is added to saved coins once here. Mission coins are added again
         // separately in Level_Complete_Anim.
-        int cou = PlayerPrefs.GetInt("Coin");
-        cou = cou + score;
-        PlayerPrefs.SetInt("Coin", cou);
+        int coin = PlayerPrefs.GetInt("Coin");
+        coin = coin + score;
+        PlayerPrefs.SetInt("Coin", coin);
 
 
     }
@@ -1059,11 +1055,11 @@ public class GameControllerFinal : MonoBehaviour {
     internal IEnumerator Level_Complete_Anim()
     {
         yield return new WaitForSeconds(2);
-        float dsgf = PlayerController.Inst.gameObject.transform.position.z;
+        float targetZ = PlayerController.Inst.gameObject.transform.position.z;
 
-        dsgf = dsgf + 100;
+        targetZ = targetZ + 100;
 
-        iTween.MoveTo(PlayerController.Inst.gameObject, iTween.Hash("z", dsgf, "time", 10f));
+        iTween.MoveTo(PlayerController.Inst.gameObject, iTween.Hash("z", targetZ, "time", 10f));
         yield return new WaitForSeconds(3);
         levelcomplete.SetActive(true);
 
@@ -1100,11 +1096,11 @@ public class GameControllerFinal : MonoBehaviour {
     internal IEnumerator Level_Faild_Anim()
     {
         yield return new WaitForSeconds(2);
-        float dsgf = PlayerController.Inst.gameObject.transform.position.z;
+        float targetZ = PlayerController.Inst.gameObject.transform.position.z;
 
-        dsgf = dsgf + 100;
+        targetZ = targetZ + 100;
 
-        iTween.MoveTo(PlayerController.Inst.gameObject, iTween.Hash("z", dsgf, "time", 10f));
+        iTween.MoveTo(PlayerController.Inst.gameObject, iTween.Hash("z", targetZ, "time", 10f));
         Debug.Log("Name OF Ship---" + PlayerController.Inst.gameObject.name);
         yield return new WaitForSeconds(3);
         levelcomplete.SetActive(true);
