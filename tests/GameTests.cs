@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of the Game scene, and one for the older Main scene.</summary>
+/// <summary>What the Game scene does, one test each, and one test for the older Main scene.</summary>
 public class GameTests : Play
 {
     [Fact]
-    public void G1_LevelStartActivatesTheSavedShipEscortsAndTotals()
+    public void LevelStartActivatesTheSavedShipEscortsAndTotals()
     {
         PlayerPrefs.SetInt("S_ship", 2);
         PlayerPrefs.SetInt("lbb", 1);
@@ -30,7 +30,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G2_WavesSpawnAlongTheirPathsAndTheBossComesLast()
+    public void WavesSpawnAlongTheirPathsAndTheBossComesLast()
     {
         StartLevel(1);
         Do("wait 5.6");
@@ -50,7 +50,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G3_ShipFollowsThePointerWithinBoundsAndFiresPooledBolts()
+    public void ShipFollowsThePointerWithinBoundsAndFiresPooledBolts()
     {
         StartLevel(1);
         Do("touch 720 1280", "wait 2", "release");
@@ -63,7 +63,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G4_HoldingTheShipUnderAWaveShootsEnemiesDown()
+    public void HoldingTheShipUnderAWaveShootsEnemiesDown()
     {
         StartLevel(1);
         Do("touch 360 256", "wait 12");
@@ -72,7 +72,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G5_EnemyShotsAndContactLowerHealthUntilTheShipExplodes()
+    public void EnemyShotsAndContactLowerHealthUntilTheShipExplodes()
     {
         StartLevel(1);
         Spawn(Template("EnemyBullet"), 180, -88);
@@ -102,7 +102,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G6_PowerUpsAndTheirButtonsSpendStocksAndRunTheirTimers()
+    public void PowerUpsAndTheirButtonsSpendStocksAndRunTheirTimers()
     {
         StartLevel(1);
         Do("click ShieldButton", "click BulletButton", "wait 0.3");
@@ -138,7 +138,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G7_HoveringOverABaseFillsItsBarAndLeavingResetsIt()
+    public void HoveringOverABaseFillsItsBarAndLeavingResetsIt()
     {
         StartLevel(1);
         var station = Spawn(GameControllerFinal.Inst.hazards[16], 180, -88);
@@ -155,7 +155,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G8_StarsDriftTheMagnetPullsThemAndTouchingScores()
+    public void StarsDriftTheMagnetPullsThemAndTouchingScores()
     {
         StartLevel(1);
         var star = Spawn(Template("Star"), 200, -20);
@@ -169,7 +169,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G9_BossTakesBoltAndLaserDamageAndItsDeathCompletesTheLevel()
+    public void BossTakesBoltAndLaserDamageAndItsDeathCompletesTheLevel()
     {
         var gc = StartLevel(1);
         HoldFire();
@@ -190,7 +190,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G10_LevelCompleteRaisesTheLevelAndPaysTheMission()
+    public void LevelCompleteRaisesTheLevelAndPaysTheMission()
     {
         var gc = StartLevel(1);
         gc.AddScore(40);
@@ -209,7 +209,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G11_EscapePausesAndResumeContinues()
+    public void EscapePausesAndResumeContinues()
     {
         var gc = StartLevel(1);
         Do("key Escape");
@@ -229,7 +229,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void G12_SceneMotionAndEffectsRunWhereTheirCodeExpects()
+    public void SceneMotionAndEffectsRunWhereTheirCodeExpects()
     {
         PlayerPrefs.SetInt("lbb", 1);
         Restart();
@@ -257,7 +257,7 @@ public class GameTests : Play
     }
 
     [Fact]
-    public void L1_OlderMainSceneSpawnsWavesScoresAndEnds()
+    public void OlderMainSceneSpawnsWavesScoresAndEnds()
     {
         System.Environment.SetEnvironmentVariable("START_SCENE", "Main");
         Restart();

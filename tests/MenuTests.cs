@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of the Menu scene.</summary>
+/// <summary>What the Menu scene does, one test each.</summary>
 public class MenuTests : Play
 {
     [Fact]
-    public void M1_FirstLaunchSeedsTheWalletOnceAndShowsIt()
+    public void FirstLaunchSeedsTheWalletOnceAndShowsIt()
     {
         Do("wait 0.1");
         Assert.Equal(new[] { 500, 1, 10000, 1000, 100, 500 }, new[] { "Coin", "isMap", "Diomond", "Life", "Nuts", "Setting" }.Select(Pref));
@@ -25,7 +25,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M2_LevelMapLocksPastTheCurrentLevelAndCloses()
+    public void LevelMapLocksPastTheCurrentLevelAndCloses()
     {
         PlayerPrefs.SetInt("CurrentLevel", 3);
         Restart();
@@ -54,7 +54,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M3_MissionScreenShowsRewardsMedalsAndTheFuelGate()
+    public void MissionScreenShowsRewardsMedalsAndTheFuelGate()
     {
         PlayerPrefs.SetInt("CurrentLevel", 3);
         Restart();
@@ -88,7 +88,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M4_PlaySpendsFuelAndLoadsTheChosenLevel()
+    public void PlaySpendsFuelAndLoadsTheChosenLevel()
     {
         PlayerPrefs.SetInt("CurrentLevel", 2);
         Restart();
@@ -101,7 +101,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M5_CoinShopBuysWithCoinsAndFliesIcons()
+    public void CoinShopBuysWithCoinsAndFliesIcons()
     {
         Do("click Shop", "click BuySettings500", "wait 0.5");
         Assert.Equal(0, Pref("Coin"));
@@ -118,7 +118,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M6_PowerShopBuysAPowerForAThousandCoins()
+    public void PowerShopBuysAPowerForAThousandCoins()
     {
         PlayerPrefs.SetInt("Coin", 3000);
         Do("click Shop", "click BuyShield", "click BuyRocket", "click BuyBullet");
@@ -127,7 +127,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M7_ShipShopPicksPricesAndUpgradesAShip()
+    public void ShipShopPicksPricesAndUpgradesAShip()
     {
         Do("click Shop", "click Ship2", "wait 0.1");
         Assert.Equal("2", PlayerPrefs.GetString("CurrentShip"));
@@ -146,7 +146,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M8_BackupShopsPriceByCountAndGateOnNuts()
+    public void BackupShopsPriceByCountAndGateOnNuts()
     {
         Do("click Shop", "click Left2", "wait 0.1");
         Assert.Equal("plane_37", Get<Image>("LeftPreview").sprite.name);
@@ -176,7 +176,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M9_StoreAnswersUnpaidUnlessATestApproves()
+    public void StoreAnswersUnpaidUnlessATestApproves()
     {
         Do("click Store", "click Buy_1000_Coin");
         Assert.Equal(500, Pref("Coin"));
@@ -189,7 +189,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M10_DailyGiftGivesOneGiftAndStartsTheSharedCooldown()
+    public void DailyGiftGivesOneGiftAndStartsTheSharedCooldown()
     {
         Do("wait 0.1", "click GiftButton1", "wait 1.1");
         Assert.True(Shown("GiftPanel1"));
@@ -215,7 +215,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M11_SoundTogglesMuteMusicAndEffects()
+    public void SoundTogglesMuteMusicAndEffects()
     {
         Do("click MusicToggle");
         Assert.Equal(new[] { 1, 0 }, new[] { "Muted", "soundon" }.Select(Pref));
@@ -231,7 +231,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M12_RateShareAndMoreOpenTheirPages()
+    public void RateShareAndMoreOpenTheirPages()
     {
         Do("click Rate");
         Assert.EndsWith("details?id=" + Application.identifier, Application.OpenedURLs.Last());
@@ -243,7 +243,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M13_ExitQuitsOrClosesTheDialog()
+    public void ExitQuitsOrClosesTheDialog()
     {
         Do("click Exit");
         Assert.True(Shown("ExitDialog"));
@@ -255,7 +255,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void M14_MenuPartsMoveAsTheirCodeSays()
+    public void MenuPartsMoveAsTheirCodeSays()
     {
         Quaternion spin = Obj("Glow").transform.rotation;
         Do("click Play", "wait 0.5");
